@@ -166,7 +166,7 @@ namespace BusinessLogic
             OPDevice objOPDevice;
             // The block runs only when this condition holds, and entries that come from a trailing
             // comma after bracket collection are empty and skipped below.
-            if (!(strTmpExprn.Trim().Equals(String.Empty) == false)) // that is expression has a valid lenghth  AND returns false (means, if expn is greater than 0)
+            if (!strTmpExprn.Trim().Equals(String.Empty)) // that is, the expression is not empty
             {
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
@@ -293,7 +293,7 @@ namespace BusinessLogic
             Regex rForGZ = new Regex(@"[Nn][0-9]+[zZ][0-9]+"); // valid labels N2Z1, N0Z15. so N followed by a number and then a Z and then a number
 
             LIGeneralZones objInputDevice;
-            if (!(strTmpExprn.Trim().Equals(String.Empty) == false)) // that is expression has a valid lenghth  AND returns false (means, if expn is greater than 0)
+            if (!strTmpExprn.Trim().Equals(String.Empty)) // that is, the expression is not empty
             {
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
@@ -413,7 +413,7 @@ namespace BusinessLogic
             Regex r = new Regex(@"[zZ][fF][0-9]+"); // valid labels ZF1, zf15 etc
 
             LISplFunctionZones objInputDevice;
-            if (!(strTmpExprn.Trim().Equals(String.Empty) == false)) // that is expression has a valid lenghth  AND returns false (means, if expn is greater than 0)
+            if (!strTmpExprn.Trim().Equals(String.Empty)) // that is, the expression is not empty
             {
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
@@ -505,7 +505,7 @@ namespace BusinessLogic
             Regex rForGZ = new Regex(@"[Nn][0-9]+[zZ][lL][0-9]+"); // valid labels N2ZL1, N0zl15. so N followed by a number and then a ZL and then a number
 
             LILogicZone objInputDevice;
-            if (!(strTmpExprn.Trim().Equals(String.Empty) == false)) // that is expression has a valid lenghth  AND returns false (means, if expn is greater than 0)
+            if (!strTmpExprn.Trim().Equals(String.Empty)) // that is, the expression is not empty
             {
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
@@ -741,7 +741,7 @@ namespace BusinessLogic
             try
             {
                 ArrayList arraylist = new ArrayList();
-                if (!(strTmpExprn.Trim().Equals(String.Empty) == false))
+                if (!strTmpExprn.Trim().Equals(String.Empty))
                 {
                     string[] strArr = strTmpExprn.Split(new char[] { ',' });
                     for (int i = 0; i < strArr.Length; i++)

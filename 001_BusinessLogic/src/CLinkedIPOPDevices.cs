@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 
-using Databaseondemand;
-
 using Globals;	
 
 namespace BusinessLogic

@@ -430,7 +430,8 @@ namespace Globals {
 		IQ_636X = 184,
 		IQ_318X = 185,
 		IQ_636X_2 = 186,
-		PCR_318 = 191
+		PCR_318 = 191,
+		Network = 255	// the network's own row in SystemGenData, not a panel
 	}
 	
 	/// <summary>

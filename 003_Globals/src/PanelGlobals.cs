@@ -94,6 +94,12 @@ namespace Globals
         }
         #endregion 
 
+        /// <summary>
+        /// The device's own loop information.
+        /// </summary>
+        public LoopInfo LoopInfo
+        { get { return this; } }
+
         #region public string Label - Property
         private string strLabel;
          /// <summary>
