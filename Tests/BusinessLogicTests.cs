@@ -57,9 +57,9 @@ public class BusinessLogicTests : JobDatabaseTest
     public void GetI0InformationListsTheLoopsDevicesInTreeOrderWithTheirZones()
     {
         IODevice[] objDevices = new CLinkedIPOPDevices().GetI0Information(1, 0, 0, 1);
-        Assert.Equal(new[] { "L1M2", "L1M3", "L1M4", "L1M5", "L1M6", "L1D1", "L1D2", "L1D3", "L1M1" }, objDevices.Select(objDevice => objDevice.Label));
+        Assert.Equal(new[] { "L1M2", "L1M3", "L1M4", "L1M5", "L1M6", "L1M7", "L1D1", "L1D2", "L1D3", "L1M1" }, objDevices.Select(objDevice => objDevice.Label));
 
-        IODevice objLobby = objDevices[5];
+        IODevice objLobby = objDevices[6];
         Assert.Equal(new object[] { 1, 0, 0, 1, 1, "LOBBY SMOKE", "MAIN ENTRANCE", true, false, true },
             new object[] { objLobby.NodeID, objLobby.NetWorkID, objLobby.PortID, objLobby.LoopNumber, objLobby.IDeviceNumber,
                 objLobby.CustomeLabel, objLobby.ExtendedDefLabel, objLobby.IsInput, objLobby.IsInputModule, objLobby.IsFire });
@@ -68,8 +68,8 @@ public class BusinessLogicTests : JobDatabaseTest
         Assert.Equal(1, objZones[0].NodeID);
         Assert.Equal("R1", Assert.IsType<LOReleasingZones>(Assert.Single(objLobby.RelZoneArrayList)).RZLabel);
         Assert.Equal("ZF1", Assert.IsType<LOSPLFunctionZones>(Assert.Single(objLobby.SplFuncZoneArrayList)).SPLFZLabel);
-        Assert.True(objDevices[8].IsInputModule);
-        Assert.False(objDevices[7].IsFire);
+        Assert.True(objDevices[9].IsInputModule);
+        Assert.False(objDevices[8].IsFire);
 
         IODevice objDoorHolder = objDevices[2];
         Assert.False(objDoorHolder.IsInput);
@@ -144,7 +144,7 @@ public class BusinessLogicTests : JobDatabaseTest
         LinkedIPDevices objLinked = new CLinkedIPOPDevices().GetLinkedIPDevicesForIOPDevice(Device("L1M5"));
 
         LIGeneralZones objAlarm = Assert.Single(objLinked.GeneralZoneList.Cast<LIGeneralZones>());
-        Assert.Equal(new[] { "L1D1", "L1D2", "L1M1", "L2D1", "L2D2" }, Sorted(objAlarm.InputDeviceList.Cast<IPDevice>().Select(objDevice => objDevice.IPLabel)));
+        Assert.Equal(new[] { "L1D1", "L1D2", "L1M1", "L2D1", "L2D2", "L2D3" }, Sorted(objAlarm.InputDeviceList.Cast<IPDevice>().Select(objDevice => objDevice.IPLabel)));
         LITroubleZone objTrouble = Assert.Single(objLinked.TroubleZoneList.Cast<LITroubleZone>());
         Assert.Equal("L1D1", Assert.Single(objTrouble.InputDeviceList.Cast<IPDevice>()).IPLabel);
         Assert.Equal("T5", Assert.Single(objTrouble.SystemTroubleList.Cast<LISystemTrouble>()).Label);

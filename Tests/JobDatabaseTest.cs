@@ -41,7 +41,7 @@ public abstract class JobDatabaseTest : IDisposable
         return objParameter;
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         CDALOperator.setFilePath("");
         File.Delete(JobPath);

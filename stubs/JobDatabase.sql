@@ -42,6 +42,7 @@ INSERT INTO SystemDeviceData VALUES (0, 0, 1, 1, 2, 3, 4, 'RELEASE SOLENOID', ''
 INSERT INTO SystemDeviceData VALUES (0, 0, 1, 1, 2, 4, 4, 'DOOR HOLDER', 'WEST CORRIDOR');
 INSERT INTO SystemDeviceData VALUES (0, 0, 1, 1, 2, 5, 4, 'BELL', '');
 INSERT INTO SystemDeviceData VALUES (0, 0, 1, 1, 2, 6, 4, 'FAN SHUTDOWN', '');
+INSERT INTO SystemDeviceData VALUES (0, 0, 1, 1, 2, 7, 4, 'STROBE', '');
 INSERT INTO SystemDeviceData VALUES (0, 0, 1, 2, 1, 1, 1, 'OFFICE SMOKE', '');
 INSERT INTO SystemDeviceData VALUES (0, 0, 1, 2, 1, 2, 1, 'STORE SMOKE', '');
 INSERT INTO SystemDeviceData VALUES (0, 0, 1, 2, 1, 3, 1, 'LAB SMOKE', '');
@@ -66,8 +67,15 @@ INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 5, 3, 0);  -- L1M5: Z0
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 5, 18, 1);
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 6, 4, 1);  -- L1M6: ZF1, ZL3
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 6, 17, 3);
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 7, 3, 4);  -- L1M7: Z4 to Z9
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 7, 3, 5);
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 7, 3, 6);
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 7, 3, 7);
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 7, 3, 8);
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 7, 3, 9);
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 2, 1, 1, 3, 1);  -- L2D1: Z1
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 2, 1, 2, 3, 2);  -- L2D2: Z2
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 2, 1, 3, 3, 2);  -- L2D3: Z2
 
 INSERT INTO LogicEquations VALUES (0, 1, 0, 1, 'AND(L1D1,L1D2)', 'Both lobby detectors');
 INSERT INTO LogicEquations VALUES (0, 1, 0, 2, 'OR(ZL1,RANGE(L2D1,L2D3))', 'Lobby logic or any loop 2 detector');

@@ -454,21 +454,21 @@ namespace Globals {
 	/// Each value is used as an image index, so it must stay in step with the image list it
 	/// indexes.
 	/// </summary>
-	public enum TreeImageList {
+	public enum Images {
 		TEXTMESSAGE = 52,
 		Loop = 57,
 		Operator = 58,
 		GenDetector = 59,
-		GenOPModule = 60,
+		GenOutputMod = 60,
 		GenPanel = 61,
-		GenPureZone = 62,
-		GenRelZone = 63,
-		LogicZone = 64,
+		PurposeZone = 62,
+		ReleasingZone = 63,
+		LogicEqnBld = 64,
 		TroubleZone = 65,
-		SpecialFuncZone = 66,
-		Farward = 67,
+		SplFuncZone = 66,
+		Forward = 67,
 		Rewind = 68,
-		GenIPModule = 69,
-		ProgValidation = 70	// Program Validation
+		IP_UM_Modules = 69,
+		ProgrammableValidation = 70	// Program Validation
 	}
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Globals;
 using BusinessLogic;
+using Panel = Globals.Panel;
 
 namespace Verifire_Simulator
 {
