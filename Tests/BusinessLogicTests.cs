@@ -88,6 +88,7 @@ public class BusinessLogicTests : JobDatabaseTest
         // The general alarm zone Z0 is added for a fire device.
         Assert.Equal(new[] { "Z1", "Z2", "Z0" }, objZones.Select(objZone => objZone.GZLabel));
         Assert.Equal("General Alarm", objZones[2].CustLabel);
+        Assert.Equal("L1M5", Assert.Single(objZones[2].OPDevicesList.Cast<OPDevice>()).OPLabel);
         Assert.Equal(new[] { "L1M2", "L1M4" }, objZones[0].OPDevicesList.Cast<OPDevice>().Select(objDevice => objDevice.OPLabel));
         LOLogicZone objZoneLogic = Assert.Single(objZones[0].LogicZonesList.Cast<LOLogicZone>());
         Assert.Equal("ZL3", objZoneLogic.LZLabel);
@@ -112,7 +113,7 @@ public class BusinessLogicTests : JobDatabaseTest
     public void ANonFireDetectorGetsNoGeneralAlarmZoneAndEachCallAnswersOnlyItsOwnKind()
     {
         LinkedOPDevices objLinked = new CLinkedIPOPDevices().GetLinkedOpDevicesForIPDevice(Device("L1D3"));
-        Assert.Equal("Z3", Assert.Single(objLinked.GeneralZonesList.Cast<LOGeneralZones>()).GZLabel);
+        Assert.Equal(new[] { "Z3:PLANT ROOM", "Z9:" }, objLinked.GeneralZonesList.Cast<LOGeneralZones>().Select(objZone => objZone.GZLabel + ":" + objZone.CustLabel));
 
         Assert.Null(new CLinkedIPOPDevices().GetLinkedIPDevicesForIOPDevice(Device("L1D3")));
         Assert.Null(new CLinkedIPOPDevices().GetLinkedOpDevicesForIPDevice(Device("L1M4")));

@@ -105,7 +105,8 @@ public class SimulatorWindowTests : JobDatabaseTest
         Assert.Equal(new[] { "General Zones", "Releasing Zones", "Spl Function Zones", "Logic Zones", "Trouble Zones" }, Texts(objRoot));
         Assert.Equal(new[] { "General Alarm", "FIRST FLOOR", "SECOND FLOOR" }, Texts(objRoot.Nodes[0]));
         objTree.ExpandAll();
-        Assert.Equal(new[] { "N1L1M2(HORN STROBE)", "N1L1M4(DOOR HOLDER)(WEST CORRIDOR)" }, Texts(Node(objRoot.Nodes[0].Nodes, "Output Devices")));
+        Assert.Equal(new[] { "N1L1M5(BELL)" }, Texts(Node(Node(objRoot.Nodes, "General Alarm").Nodes, "Output Devices")));
+        Assert.Equal(new[] { "N1L1M2(HORN STROBE)", "N1L1M4(DOOR HOLDER)(WEST CORRIDOR)" }, Texts(Node(Node(objRoot.Nodes, "FIRST FLOOR").Nodes, "Output Devices")));
         Assert.Equal(new[] { "N1L1M3(RELEASE SOLENOID)" }, Texts(Node(objRoot.Nodes[1].Nodes, "Output Devices")));
         Assert.Equal(new[] { "N1L1M2(HORN STROBE)" }, Texts(Node(objRoot.Nodes[3].Nodes, "Output Devices")));
         Assert.Equal(new[] { "N1L1M5(BELL)" }, Texts(Node(objRoot.Nodes[4].Nodes, "Output Devices")));

@@ -55,7 +55,8 @@ INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 1, 1, 3, 2);
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 1, 1, 5, 1);
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 1, 1, 4, 1);
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 1, 2, 3, 1);  -- L1D2: Z1
-INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 1, 3, 3, 3);  -- L1D3: Z3
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 1, 3, 3, 3);  -- L1D3: Z3, Z9 (a zone with no label row)
+INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 1, 3, 3, 9);
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 1, 3, 2);  -- L1M1: Z2
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 2, 3, 1);  -- L1M2: Z1, ZL1
 INSERT INTO DevicePointMappingList VALUES (0, 0, 1, 1, 2, 2, 17, 1);

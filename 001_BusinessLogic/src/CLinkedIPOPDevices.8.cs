@@ -109,7 +109,7 @@ namespace BusinessLogic
 			{
 				case 3:
 					objZoneList = objIODevice.GenZoneArrayList;
-					objZone = blnIsInput ? (Panel)new LOGeneralZones { GZNumber = intZone, GZLabel = "Z" + intZone }
+					objZone = blnIsInput ? (Panel)new LOGeneralZones { GZNumber = intZone, GZLabel = "Z" + intZone, CustLabel = "" }
 						: new LIGeneralZones { GZNumber = intZone, GZLabel = "Z" + intZone };
 					break;
 				case 5:

@@ -729,7 +729,7 @@ namespace BusinessLogic
 					// General zones are handled last. Their processing also queries logic and
 					// trouble zones for each zone.
 					objLinkedOP.GeneralZonesList	= objIODevices.GenZoneArrayList;				
-					objLinkedOP.GeneralZonesList	= UpdateGeneralZoneList(objLinkedOP.GeneralZonesList);
+					objLinkedOP.GeneralZonesList	= UpdateGeneralZoneList(objLinkedOP.GeneralZonesList, objIODevices);
 
 					return(objLinkedOP);
 				}
@@ -748,7 +748,7 @@ namespace BusinessLogic
 		}
 
 		//Type : LO
-		private ArrayList UpdateGeneralZoneList(ArrayList GeneralZoneList)
+		private ArrayList UpdateGeneralZoneList(ArrayList GeneralZoneList, Panel objIODevicePanel)
 		{
 			try
 			{
@@ -759,6 +759,10 @@ namespace BusinessLogic
 
 
 				objGeneralZone.GZNumber				= 0;
+				// The general alarm zone belongs to the input device's own panel.
+				objGeneralZone.NodeID				= objIODevicePanel.NodeID;
+				objGeneralZone.NetWorkID			= objIODevicePanel.NetWorkID;
+				objGeneralZone.PortID				= objIODevicePanel.PortID;
 				objGeneralZone.GZLabel				= "Z0";
 				objGeneralZone.CustLabel			= "General Alarm";
 				// The synthetic zone is numbered one past the real ones. For example, with 4
