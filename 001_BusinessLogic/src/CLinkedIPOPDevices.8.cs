@@ -39,7 +39,6 @@ namespace BusinessLogic
 					objIODevice.NetWorkID = intNetworkId;
 					objIODevice.PortID = intPortId;
 					objIODevice.LoopNumber = intLoop;
-					objIODevice.LoopLabel = "Loop : " + intLoop;
 					objIODevice.IDeviceNumber = int.Parse(objDataReader["DeviceAddress"].ToString());
 					// The label is written as the equations write it: L1D5 for a detector, L1M5 for a
 					// module.
