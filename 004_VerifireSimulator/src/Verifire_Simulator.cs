@@ -77,7 +77,7 @@ namespace Verifire_Simulator
 			{
 				this.Cursor = Cursors.WaitCursor;
 				projectTreeView.Nodes.Clear();
-				splitContainer.Panel2.Controls.Clear();
+				RemoveLinkedDevices();
 				CDALOperator.setFilePath(strJobPath);
 				CLinkedIPOPDevices objLinkedIPOPDevices = new CLinkedIPOPDevices();
 				if (!objLinkedIPOPDevices.IsDBVersionSupported())
@@ -133,8 +133,7 @@ namespace Verifire_Simulator
 				else
 					objLinkedUserCtrl = new LinkedIPDevices_UserCtrl(objLinkedIPOPDevices.GetLinkedIPDevicesForIOPDevice(objIODevice), this, objIODevice);
 				objLinkedUserCtrl.Dock = DockStyle.Fill;
-				while (splitContainer.Panel2.Controls.Count != 0)
-					splitContainer.Panel2.Controls[0].Dispose();
+				RemoveLinkedDevices();
 				splitContainer.Panel2.Controls.Add(objLinkedUserCtrl);
 			}
 			catch (Exception objException)
@@ -145,6 +144,12 @@ namespace Verifire_Simulator
 			{
 				this.Cursor = Cursors.Default;
 			}
+		}
+
+		private void RemoveLinkedDevices()
+		{
+			while (splitContainer.Panel2.Controls.Count != 0)
+				splitContainer.Panel2.Controls[0].Dispose();
 		}
 
 		private void projectTreeView_AfterSelect(object sender, TreeViewEventArgs e)
