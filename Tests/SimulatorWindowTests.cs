@@ -125,25 +125,70 @@ public class SimulatorWindowTests : JobDatabaseTest
         Assert.Equal(new[] { "T1", "T2", "T3" }, Texts(Node(objRoot.Nodes[2].Nodes, "System Troubles")));
     }
 
-    [Fact]
-    public void TheSearchBoxMarksTheDevicesFoundByAddressAndByLabel()
+    /// <summary>
+    /// Types into the shown view's search box and presses Go, or Enter, failing if a message box opens
+    /// (it is closed so that the test goes on).
+    /// </summary>
+    private void Search(string strText, bool blnByLabel, bool blnEnter)
     {
-        TreeView objTree = Choose("N1L1M4(DOOR HOLDER)");
-        objTree.ExpandAll();
         UserControl objUserCtrl = Find<UserControl>(objWindow);
         TextBox objSearch = Find<TextBox>(objUserCtrl);
-        Button objGo = Find<Button>(objUserCtrl);
+        Find<ComboBox>(objUserCtrl).SelectedIndex = blnByLabel ? 1 : 0;
+        objSearch.Text = strText;
+        string strMessage = null;
+        using (Timer objTimer = new Timer { Interval = 200 })
+        {
+            objTimer.Tick += delegate
+            {
+                foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(objForm => objForm != objWindow).ToArray())
+                {
+                    strMessage = objForm.Text;
+                    objForm.Close();
+                }
+            };
+            objTimer.Start();
+            if (blnEnter)
+                Raise(objSearch, "OnKeyPress", new KeyPressEventArgs('\r'));
+            else
+                Find<Button>(objUserCtrl).PerformClick();
+        }
+        Assert.True(strMessage == null, "The search showed a message box: " + strMessage);
+    }
 
-        objSearch.Text = "n1l2d02";
-        objGo.PerformClick();
-        Assert.Equal(Color.LightBlue, Node(objTree.Nodes, "N1L2D2(STORE SMOKE)").BackColor);
-        Assert.NotEqual(Color.LightBlue, Node(objTree.Nodes, "N1L2D3(LAB SMOKE)").BackColor);
+    private static void AssertMarkedAndShown(TreeNode objNode)
+    {
+        Assert.Equal(Color.LightBlue, objNode.BackColor);
+        for (TreeNode objParent = objNode.Parent; objParent != null; objParent = objParent.Parent)
+            Assert.True(objParent.IsExpanded, objParent.Text + " is not open");
+    }
 
-        Find<ComboBox>(objUserCtrl).SelectedIndex = 1;
-        objSearch.Text = "lab smoke";
-        objGo.PerformClick();
-        Assert.Equal(Color.LightBlue, Node(objTree.Nodes, "N1L2D3(LAB SMOKE)").BackColor);
+    [Fact]
+    public void TheLinkedOutputsSearchMarksEveryMatchAlsoInCollapsedSections()
+    {
+        TreeView objTree = Choose("N1L1D1(LOBBY SMOKE)");
+        Assert.False(Node(objTree.Nodes, "ZT1").IsExpanded);
+        Search("l1m5", false, false);
+        TreeNode objBellInTroubleZone = Node(Node(objTree.Nodes, "ZT1").Nodes, "N1L1M5(BELL)");
+        AssertMarkedAndShown(Node(Node(objTree.Nodes, "General Alarm").Nodes, "N1L1M5(BELL)"));
+        AssertMarkedAndShown(objBellInTroubleZone);
+        Assert.NotEqual(Color.LightBlue, Node(objTree.Nodes, "N1L1M3(RELEASE SOLENOID)").BackColor);
+
+        Search("fan shutdown", true, true);
+        AssertMarkedAndShown(Node(objTree.Nodes, "N1L1M6(FAN SHUTDOWN)"));
+        Assert.NotEqual(Color.LightBlue, objBellInTroubleZone.BackColor);
+    }
+
+    [Fact]
+    public void TheLinkedInputsSearchMarksTheDevicesFoundByAddressAndByLabelAlsoInCollapsedSections()
+    {
+        TreeView objTree = Choose("N1L1M4(DOOR HOLDER)");
+        Search("n1l2d03", false, false);
+        AssertMarkedAndShown(Node(objTree.Nodes[0].Nodes[1].Nodes, "N1L2D3(LAB SMOKE)"));
         Assert.NotEqual(Color.LightBlue, Node(objTree.Nodes, "N1L2D2(STORE SMOKE)").BackColor);
+
+        Search("store smoke", true, true);
+        AssertMarkedAndShown(Node(objTree.Nodes, "N1L2D2(STORE SMOKE)"));
+        Assert.NotEqual(Color.LightBlue, Node(objTree.Nodes, "N1L2D3(LAB SMOKE)").BackColor);
     }
 
     [Fact]

@@ -30,6 +30,8 @@ namespace Verifire_Simulator
         /// clear it before each search and read it afterwards.
         /// </summary>
         public static bool IsLinkedDeviceAvailable = false;
+        // True while the search walks the tree, so the categories it opens are not rebuilt under it.
+        private bool IsSearching = false;
         public IODevice objIODevice;
         public TreeView IOTreeView;
         private System.Windows.Forms.ToolStrip tsRightHeader;
@@ -1436,21 +1438,29 @@ namespace Verifire_Simulator
         /// <param name="name">Name of the node to search</param>
         private void FindNameInTreeView(TreeView treeView, string name)
         {
-            //Loops through the node list in the treeview.
-            for (int intCounter = 0; intCounter < treeView.Nodes.Count; intCounter++)
+            IsSearching = true;
+            try
             {
-                //Recursively calls the function to find the node.
-                TreeNode node = FindNameInTreeView(treeView.Nodes[intCounter], name);
-
-                //If node exists it sets it as highlighted node.
-                if (node != null)
+                //Loops through the node list in the treeview.
+                for (int intCounter = 0; intCounter < treeView.Nodes.Count; intCounter++)
                 {
-                    // EnsureVisible expands the collapsed ancestors and scrolls so that the
-                    // highlighted match can be seen.
-                    node.EnsureVisible();
-                    node.BackColor = Color.LightBlue;
-                    IsLinkedDeviceAvailable = true;
+                    //Recursively calls the function to find the node.
+                    TreeNode node = FindNameInTreeView(treeView.Nodes[intCounter], name);
+
+                    //If node exists it sets it as highlighted node.
+                    if (node != null)
+                    {
+                        // EnsureVisible expands the collapsed ancestors and scrolls so that the
+                        // highlighted match can be seen.
+                        node.EnsureVisible();
+                        node.BackColor = Color.LightBlue;
+                        IsLinkedDeviceAvailable = true;
+                    }
                 }
+            }
+            finally
+            {
+                IsSearching = false;
             }
         }
         /// <summary>
@@ -1612,9 +1622,10 @@ namespace Verifire_Simulator
         {
             try
             {
-                // Paging only applies when IsShowAll is false. Otherwise nodes keep whatever
-                // children they already have, including the full lists built at load.
-                if (Shared.IsShowAll == false)
+                // Paging only applies when IsShowAll is false and no search is opening the node.
+                // Otherwise nodes keep whatever children they already have, including the full
+                // lists built at load.
+                if (Shared.IsShowAll == false && IsSearching == false)
                 {
                     // This handler rebuilds a category's children each time the category expands.
                     // It keeps the first five entries and adds a forward marker when there are

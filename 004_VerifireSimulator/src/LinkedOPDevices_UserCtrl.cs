@@ -21,6 +21,8 @@ namespace Verifire_Simulator
 
 		//Property variable to know whether search has succeded or not.
 		public static bool IsLinkedDeviceAvailable = false;
+		// True while the search walks the tree, so the sections it opens are not rebuilt under it.
+		private bool IsSearching = false;
 
 		public System.Windows.Forms.TreeView IOTreeView;
 		
@@ -1287,15 +1289,23 @@ namespace Verifire_Simulator
 		//This function is for finding the node in the treeview.
 		private void FindNameInTreeView(TreeView treeView, string name)
 		{
-			for(int i=0; i < treeView.Nodes.Count; i++)
+			IsSearching = true;
+			try
 			{
-				TreeNode foundNode = FindNameInTreeView(treeView.Nodes[i], name);
-				if(foundNode != null)
+				for(int i=0; i < treeView.Nodes.Count; i++)
 				{
-					foundNode.EnsureVisible();
-					foundNode.BackColor = Color.LightBlue;
-					IsLinkedDeviceAvailable = true;
+					TreeNode foundNode = FindNameInTreeView(treeView.Nodes[i], name);
+					if(foundNode != null)
+					{
+						foundNode.EnsureVisible();
+						foundNode.BackColor = Color.LightBlue;
+						IsLinkedDeviceAvailable = true;
+					}
 				}
+			}
+			finally
+			{
+				IsSearching = false;
 			}
 		}
 		
@@ -1518,9 +1528,9 @@ namespace Verifire_Simulator
 			try
 			{
 				// When IsShowAll is false, each section is rebuilt on every expand from the list
-				// kept in its Tag. Anything added to the node's children beforehand is thrown away
-				// by Nodes.Clear.
-				if(!Globals.Shared.IsShowAll)
+				// kept in its Tag, except while the search opens it. Anything added to the node's
+				// children beforehand is thrown away by Nodes.Clear.
+				if(!Globals.Shared.IsShowAll && !IsSearching)
 				{
 					System.Windows.Forms.TreeNode objnode = e.Node;
 					// The header caption decides how the Tag is read. "Output Devices" must hold
