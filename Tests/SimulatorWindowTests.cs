@@ -1,7 +1,5 @@
-using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Globals;
 using Xunit;
@@ -9,76 +7,10 @@ using Xunit;
 /// <summary>
 /// The jobs of the main window, on the sample job, through the window itself under Xvfb.
 /// </summary>
-public class SimulatorWindowTests : JobDatabaseTest
+public class SimulatorWindowTests : SimulatorWindowTest
 {
-    private readonly Verifire_Simulator.Verifire_Simulator objWindow;
-
-    public SimulatorWindowTests()
+    public SimulatorWindowTests() : base("")
     {
-        objWindow = new Verifire_Simulator.Verifire_Simulator();
-        objWindow.Show();
-        objWindow.OpenJob(JobPath);
-    }
-
-    public override void Dispose()
-    {
-        objWindow.Dispose();
-        Shared.IsShowAll = false;
-        Shared.IsShowExtendedLabel = true;
-        base.Dispose();
-    }
-
-    private static TreeNode Node(TreeNodeCollection objNodes, string strText)
-    {
-        foreach (TreeNode objNode in objNodes)
-        {
-            TreeNode objFound = objNode.Text == strText ? objNode : Node(objNode.Nodes, strText);
-            if (objFound != null)
-                return objFound;
-        }
-        return null;
-    }
-
-    private static string[] Texts(TreeNode objNode)
-    {
-        return objNode.Nodes.Cast<TreeNode>().Select(objChild => objChild.Text).ToArray();
-    }
-
-    private static T Find<T>(Control objParent) where T : Control
-    {
-        foreach (Control objChild in objParent.Controls)
-        {
-            T objFound = objChild as T ?? Find<T>(objChild);
-            if (objFound != null)
-                return objFound;
-        }
-        return null;
-    }
-
-    /// <summary>
-    /// Chooses a device in the window's tree and returns the linked-devices tree shown beside it.
-    /// </summary>
-    private TreeView Choose(string strDevice)
-    {
-        objWindow.projectTreeView.SelectedNode = Node(objWindow.projectTreeView.Nodes, strDevice);
-        UserControl objUserCtrl = Find<UserControl>(objWindow);
-        return (TreeView)objUserCtrl.GetType().GetField("IOTreeView").GetValue(objUserCtrl);
-    }
-
-    private void ClickViewItem(string strItem)
-    {
-        ToolStripMenuItem objView = (ToolStripMenuItem)objWindow.MainMenuStrip.Items.Cast<ToolStripItem>().Single(objItem => objItem.Text == "&View");
-        objView.DropDownItems.Cast<ToolStripItem>().Single(objItem => objItem.Text == strItem).PerformClick();
-    }
-
-    private static void Raise(Control objControl, string strMethod, EventArgs objArgs)
-    {
-        objControl.GetType().GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objControl, new object[] { objArgs });
-    }
-
-    private static void DoubleClick(TreeView objTree, TreeNode objNode)
-    {
-        Raise(objTree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(objNode, MouseButtons.Left, 2, 0, 0));
     }
 
     [Fact]

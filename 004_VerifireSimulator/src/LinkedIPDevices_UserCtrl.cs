@@ -200,6 +200,7 @@ namespace Verifire_Simulator
                     objLinkedInputDevices.GeneralZoneList.CopyTo(generalZoneArr);
                     for (int i = 0; i < generalZoneArr.Length; i++)
                     {
+                        generalZoneArr[i].multiple = i + 1;
                         // The custom label is preferred as the node text, with GZLabel used when
                         // it is empty.
                         strLbl = generalZoneArr[i].CustLabel;
@@ -263,6 +264,7 @@ namespace Verifire_Simulator
                     objLinkedInputDevices.RelZoneList.CopyTo(releasingZone);
                     for (int i = 0; i < releasingZone.Length; i++)
                     {
+                        releasingZone[i].multiple = i + 1;
                         child = new TreeNode(releasingZone[i].RZLabel);
                         child.SelectedImageIndex = (int)Images.ReleasingZone;
                         child.ImageIndex = (int)Images.ReleasingZone;
@@ -287,6 +289,7 @@ namespace Verifire_Simulator
                         TreeNode child2 = null;
                         for (int j = 0; j < objInputDevice.Length; j++)
                         {
+                            objInputDevice[j].multiple = j + 1;
                             // A device label reads "N", NodeID, IPLabel and then CustomLabel in
                             // brackets. ExtLabel follows in its own brackets only when it is
                             // non-empty and extended labels are on.
@@ -356,7 +359,7 @@ namespace Verifire_Simulator
 
                 if (objLinkedInputDevices.SPlFuncZoneList.Count != 0)
                 {
-                    parent = new TreeNode("Spl Func Zones");
+                    parent = new TreeNode("Spl Function Zones");
                     parent.SelectedImageIndex = (int)Images.SplFuncZone;
                     parent.ImageIndex = (int)Images.SplFuncZone;
                     // Tag holds the live list, which is sorted on the next line.
@@ -367,6 +370,7 @@ namespace Verifire_Simulator
                     objLinkedInputDevices.SPlFuncZoneList.CopyTo(objSpecialFunZone);
                     for (int i = 0; i < objSpecialFunZone.Length; i++)
                     {
+                        objSpecialFunZone[i].multiple = i + 1;
                         child = new TreeNode(objSpecialFunZone[i].SPLFZLabel);
                         child.SelectedImageIndex = (int)Images.SplFuncZone;
                         child.ImageIndex = (int)Images.SplFuncZone;
@@ -418,6 +422,7 @@ namespace Verifire_Simulator
                     objLinkedInputDevices.LogicZoneList.CopyTo(logicZone);
                     for (int i = 0; i < logicZone.Length; i++)
                     {
+                        logicZone[i].multiple = i + 1;
                         child = new TreeNode(logicZone[i].Label);
                         child.Tag = logicZone[i];
                         child.SelectedImageIndex = (int)Images.LogicEqnBld;
@@ -474,6 +479,7 @@ namespace Verifire_Simulator
                     objLinkedInputDevices.TroubleZoneList.CopyTo(objTroubleZone);
                     for (int i = 0; i < objTroubleZone.Length; i++)
                     {
+                        objTroubleZone[i].multiple = i + 1;
                         child = new TreeNode(objTroubleZone[i].Label);
                         child.Tag = objTroubleZone[i];
                         child.SelectedImageIndex = (int)Images.TroubleZone;
@@ -541,6 +547,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objInputDevice.Length; i++)
                     {
+                        objInputDevice[i].multiple = i + 1;
                         if (objInputDevice[i].ExtLabel == "")
                         {
                             // A non-empty CustomLabel is trimmed and written back to the device
@@ -615,6 +622,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objInputDevice.Length; i++)
                     {
+                        objInputDevice[i].multiple = i + 1;
                         if (objInputDevice[i].ExtLabel == "")
                         {
                             child = new TreeNode("N" + objInputDevice[i].NodeID + objInputDevice[i].IPLabel + "(" + objInputDevice[i].CustomLabel + ")");
@@ -683,6 +691,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objInputDevice.Length; i++)
                     {
+                        objInputDevice[i].multiple = i + 1;
                         if (objInputDevice[i].ExtLabel == "")
                         {
                             child = new TreeNode("N" + objInputDevice[i].NodeID + objInputDevice[i].IPLabel + "(" + objInputDevice[i].CustomLabel + ")");
@@ -755,6 +764,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objOutputDevice.Length; i++)
                     {
+                        objOutputDevice[i].multiple = i + 1;
                         // A null ExtLabel and an empty one both count as having no extended label.
                         if (objOutputDevice[i].ExtLabel == "" || objOutputDevice[i].ExtLabel == null)
                         {
@@ -819,6 +829,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objOutputDevice.Length; i++)
                     {
+                        objOutputDevice[i].multiple = i + 1;
                         // null and empty ExtLabel are treated alike.
                         if (objOutputDevice[i].ExtLabel == "" || objOutputDevice[i].ExtLabel == null)
                         {
@@ -882,6 +893,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objInputDevice.Length; i++)
                     {
+                        objInputDevice[i].multiple = i + 1;
                         if (objInputDevice[i].ExtLabel == "")
                         {
                             child = new TreeNode("N" + objInputDevice[i].NodeID + objInputDevice[i].IPLabel + "(" + objInputDevice[i].CustomLabel + ")");
@@ -950,6 +962,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objInputDevice.Length; i++)
                     {
+                        objInputDevice[i].multiple = i + 1;
                         if (objInputDevice[i].ExtLabel == "")
                         {
                             child = new TreeNode("N" + objInputDevice[i].NodeID + objInputDevice[i].IPLabel + "(" + objInputDevice[i].CustomLabel + ")");
@@ -1014,6 +1027,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objInputDevice.Length; i++)
                     {
+                        objInputDevice[i].multiple = i + 1;
                         if (objInputDevice[i].ExtLabel == "")
                         {
                             child = new TreeNode("N" + objInputDevice[i].NodeID + objInputDevice[i].IPLabel + "(" + objInputDevice[i].CustomLabel + ")");
@@ -1084,6 +1098,7 @@ namespace Verifire_Simulator
                     child = null;
                     for (int i = 0; i < objSysTrouble.Length; i++)
                     {
+                        objSysTrouble[i].multiple = i + 1;
                         // System troubles are labelled only by their Label and have no children.
                         child = new TreeNode(objSysTrouble[i].Label);
                         child.SelectedImageIndex = (int)Images.ProgrammableValidation;
@@ -1131,6 +1146,7 @@ namespace Verifire_Simulator
                     string strLbl = "";
                     for (int i = 0; i < objGeneralZone.Length; i++)
                     {
+                        objGeneralZone[i].multiple = i + 1;
                         // An empty custom label falls back to GZLabel for the node text.
                         strLbl = objGeneralZone[i].CustLabel;
                         if (strLbl.Equals(""))
@@ -1174,7 +1190,7 @@ namespace Verifire_Simulator
                 TreeNode parent, child;
                 if (objLogicZone.SplFunctionZoneList.Count != 0)
                 {
-                    parent = new TreeNode("SplFunc Zones");
+                    parent = new TreeNode("Spl Function Zones");
                     parent.SelectedImageIndex = (int)Images.SplFuncZone;
                     parent.ImageIndex = (int)Images.SplFuncZone;
                     parent.Tag = objLogicZone.SplFunctionZoneList;
@@ -1182,6 +1198,7 @@ namespace Verifire_Simulator
                     objLogicZone.SplFunctionZoneList.CopyTo(objSplZone);
                     for (int i = 0; i < objSplZone.Length; i++)
                     {
+                        objSplZone[i].multiple = i + 1;
                         child = new TreeNode(objSplZone[i].SPLFZLabel);
                         child.SelectedImageIndex = (int)Images.SplFuncZone;
                         child.ImageIndex = (int)Images.SplFuncZone;
@@ -1233,6 +1250,7 @@ namespace Verifire_Simulator
                     objLogicZone.LogicZoneList.CopyTo(objLogic);
                     for (int i = 0; i < objLogic.Length; i++)
                     {
+                        objLogic[i].multiple = i + 1;
                         child = new TreeNode(objLogic[i].Label);
                         child.SelectedImageIndex = (int)Images.LogicEqnBld;
                         child.ImageIndex = (int)Images.LogicEqnBld;
@@ -1291,6 +1309,7 @@ namespace Verifire_Simulator
 
                     for (int i = 0; i < objGeneralZone.Length; i++)
                     {
+                        objGeneralZone[i].multiple = i + 1;
                         strLbl = objGeneralZone[i].CustLabel;
                         // An empty custom label falls back to GZLabel.
                         if (strLbl.Equals(""))
@@ -1344,6 +1363,7 @@ namespace Verifire_Simulator
                     objLITroubleZone.TroubleZoneList.CopyTo(objTroubleZone);
                     for (int i = 0; i < objTroubleZone.Length; i++)
                     {
+                        objTroubleZone[i].multiple = i + 1;
                         child = new TreeNode(objTroubleZone[i].Label);
                         child.Tag = objTroubleZone[i];
                         child.SelectedImageIndex = (int)Images.TroubleZone;
@@ -1979,8 +1999,9 @@ namespace Verifire_Simulator
                             }
                         }
                     }
-                    // This text matches the lazy category nodes created for logic and trouble
-                    // zones and the page dispatch in the double-click handler.
+                    // This text matches every special-function category, the top one and those
+                    // under logic and trouble zones, and the page dispatch in the double-click
+                    // handler.
                     if (e.Node.Text == "Spl Function Zones")
                     {
                         {
@@ -2477,6 +2498,10 @@ namespace Verifire_Simulator
                     // true moves to the next block of five.
                     FillInputDevices(objTree, true);
                 }
+                if (objTree.Text == "Output Devices")
+                {
+                    FillOutputDevices(objTree, true);
+                }
                 if (objTree.Text == "Releasing Zones")
                 {
                     FillReleasingZones(objTree, true);
@@ -2511,6 +2536,10 @@ namespace Verifire_Simulator
                 if (objTree.Text == "Input Devices")
                 {
                     FillInputDevices(objTree, false);
+                }
+                if (objTree.Text == "Output Devices")
+                {
+                    FillOutputDevices(objTree, false);
                 }
                 if (objTree.Text == "Releasing Zones")
                 {
@@ -2729,6 +2758,69 @@ namespace Verifire_Simulator
                         chilNode.ImageIndex = (int)Images.Forward;
                         objSelectedNode.Nodes.Add(chilNode);
                     }
+                }
+            }
+            catch (Exception exp)
+            {
+                throw exp;
+            }
+        }
+        /// <summary>
+        /// Shows the next or previous page of five output devices under an "Output Devices" node,
+        /// chosen by multiple as in FillInputDevices. The node's Tag must hold the full ArrayList of
+        /// OPDevice objects.
+        /// </summary>
+        void FillOutputDevices(TreeNode objSelectedNode, bool blnIsFwd)
+        {
+            try
+            {
+                // Forward reads the multiple of the last device shown, back that of the first.
+                int intLastVal = 1;
+                for (int i = 0; i < objSelectedNode.Nodes.Count; i++)
+                {
+                    if (objSelectedNode.Nodes[i].Text != ".. .. .. ..")
+                    {
+                        intLastVal = ((OPDevice)objSelectedNode.Nodes[i].Tag).multiple;
+                        if (blnIsFwd == false)
+                            break;
+                    }
+                }
+                // Going back, the page shown is the five before the last multiple of five below
+                // the current page, as in FillInputDevices.
+                if (blnIsFwd == false)
+                    intLastVal = intLastVal - (intLastVal % 5 == 0 ? 5 : intLastVal % 5) - 5;
+
+                ArrayList MyAl = (ArrayList)objSelectedNode.Tag;
+                objSelectedNode.Nodes.Clear();
+                TreeNode childNode = null;
+                // A rewind marker goes on top unless the page is the first.
+                if (intLastVal > 0)
+                {
+                    childNode = new TreeNode(".. .. .. ..");
+                    childNode.SelectedImageIndex = (int)Images.Rewind;
+                    childNode.ImageIndex = (int)Images.Rewind;
+                    objSelectedNode.Nodes.Add(childNode);
+                }
+                foreach (OPDevice objOutputDevice in MyAl)
+                {
+                    if (objOutputDevice.multiple > intLastVal && objOutputDevice.multiple <= intLastVal + 5)
+                    {
+                        childNode = new TreeNode("N" + objOutputDevice.NodeID + objOutputDevice.OPLabel + "(" + objOutputDevice.CustomLabel + ")");
+                        if (objOutputDevice.ExtLabel != "" && objOutputDevice.ExtLabel != null && Shared.IsShowExtendedLabel == true)
+                            childNode.Text = childNode.Text + "(" + objOutputDevice.ExtLabel.Trim() + ")";
+                        childNode.Tag = objOutputDevice;
+                        childNode.SelectedImageIndex = (int)Images.GenOutputMod;
+                        childNode.ImageIndex = (int)Images.GenOutputMod;
+                        objSelectedNode.Nodes.Add(childNode);
+                    }
+                }
+                // A forward marker goes at the bottom while devices remain after this page.
+                if (intLastVal + 5 < MyAl.Count)
+                {
+                    childNode = new TreeNode(".. .. .. ..");
+                    childNode.SelectedImageIndex = (int)Images.Forward;
+                    childNode.ImageIndex = (int)Images.Forward;
+                    objSelectedNode.Nodes.Add(childNode);
                 }
             }
             catch (Exception exp)

@@ -252,6 +252,7 @@ namespace Verifire_Simulator
 					//iterate through all the general zones
 					for (int genZonesIndex = 0; genZonesIndex < forCopyTo.Length; genZonesIndex++)
 					{
+						forCopyTo[genZonesIndex].multiple = genZonesIndex + 1;
 						// The custom label is shown when it is set, otherwise the zone label. The
 						// zone label always goes in the tooltip so it stays reachable.
 						strTemp=forCopyTo[genZonesIndex].CustLabel;
@@ -316,6 +317,7 @@ namespace Verifire_Simulator
 					//iterate through all the releasing zones
 					for (int relZonesIndex = 0; relZonesIndex < forCopyTo.Length; relZonesIndex++)
 					{
+						forCopyTo[relZonesIndex].multiple = relZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forCopyTo[relZonesIndex].RZLabel);
 						objTreeNodeFroRelZone.Tag=forCopyTo[relZonesIndex];
 						objTreeNodeFroRelZone.SelectedImageIndex=63;
@@ -345,6 +347,7 @@ namespace Verifire_Simulator
 						//iterate through all the output devices of the releasing zone
 						for (int oPDevicesIndex = 0; oPDevicesIndex < forOPDevicesCopyTo.Length; oPDevicesIndex++)
 						{
+							forOPDevicesCopyTo[oPDevicesIndex].multiple = oPDevicesIndex + 1;
 							//check whether to show extended label or not.
 							if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 							{	
@@ -423,8 +426,8 @@ namespace Verifire_Simulator
 					//sorting the special functionzones in ascending order
 					if (objLinkedOPDevices.SplFuncZonesList.Count != 0)
 					{
-						// Sorted in place on the shared list before copying, so page boundaries by
-						// multiple line up with display order only if multiple follows the sort.
+						// Sorted in place on the shared list before copying. The loop below numbers
+						// multiple in this order, so page boundaries line up with display order.
 						objLinkedOPDevices.SplFuncZonesList.Sort();
 					}
 
@@ -436,6 +439,7 @@ namespace Verifire_Simulator
 					//iterate through all the special function zones
 					for (int splFuncZonesIndex = 0; splFuncZonesIndex < forCopyTo.Length; splFuncZonesIndex++)
 					{
+						forCopyTo[splFuncZonesIndex].multiple = splFuncZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroSplFuncZone = new System.Windows.Forms.TreeNode(forCopyTo[splFuncZonesIndex].SPLFZLabel);
 						objTreeNodeFroSplFuncZone.Tag = forCopyTo[splFuncZonesIndex];
 						objTreeNodeFroSplFuncZone.SelectedImageIndex=66;
@@ -483,6 +487,7 @@ namespace Verifire_Simulator
 					//iterate through all the logic zones
 					for (int logZonesIndex = 0; logZonesIndex < forCopyTo.Length; logZonesIndex++)
 					{
+						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
 						objTreeNodeFroLogZone.SelectedImageIndex=64;
@@ -534,6 +539,7 @@ namespace Verifire_Simulator
 					//iterate through all the trouble zones
 					for (int troubleZonesIndex = 0; troubleZonesIndex < forCopyTo.Length; troubleZonesIndex++)
 					{
+						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
 						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
@@ -599,6 +605,7 @@ namespace Verifire_Simulator
 					//iterate through all the output devices
 					for (int oPDevicesIndex = 0; oPDevicesIndex < forOPDevicesCopyTo.Length; oPDevicesIndex++)
 					{
+                        forOPDevicesCopyTo[oPDevicesIndex].multiple = oPDevicesIndex + 1;
                         //check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
@@ -683,6 +690,7 @@ namespace Verifire_Simulator
 					System.Windows.Forms.TreeNode objTreeNodeFroOPDev=null;
 					for (int oPDevicesIndex = 0; oPDevicesIndex < forOPDevicesCopyTo.Length; oPDevicesIndex++)
 					{
+						forOPDevicesCopyTo[oPDevicesIndex].multiple = oPDevicesIndex + 1;
 						//check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
@@ -766,6 +774,7 @@ namespace Verifire_Simulator
 					//iterate through all the output devices
 					for (int oPDevicesIndex = 0; oPDevicesIndex < forOPDevicesCopyTo.Length; oPDevicesIndex++)
 					{
+						forOPDevicesCopyTo[oPDevicesIndex].multiple = oPDevicesIndex + 1;
 						//check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
@@ -844,6 +853,7 @@ namespace Verifire_Simulator
 					//iterate through all the output devices
 					for (int oPDevicesIndex = 0; oPDevicesIndex < forOPDevicesCopyTo.Length; oPDevicesIndex++)
 					{
+						forOPDevicesCopyTo[oPDevicesIndex].multiple = oPDevicesIndex + 1;
 						//check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
@@ -921,6 +931,7 @@ namespace Verifire_Simulator
 					//iterate through all the logic zones
 					for (int logZonesIndex = 0; logZonesIndex < forCopyTo.Length; logZonesIndex++)
 					{
+						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
 						objTreeNodeFroLogZone.SelectedImageIndex=64;
@@ -968,6 +979,7 @@ namespace Verifire_Simulator
 					//iterate through all the trouble zones
 					for (int troubleZonesIndex = 0; troubleZonesIndex < forCopyTo.Length; troubleZonesIndex++)
 					{
+						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
 						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
@@ -1014,6 +1026,7 @@ namespace Verifire_Simulator
 					//iterate through all the logic zones
 					for (int logZonesIndex = 0; logZonesIndex < forCopyTo.Length; logZonesIndex++)
 					{
+						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
 						objTreeNodeFroLogZone.SelectedImageIndex=64;
@@ -1062,6 +1075,7 @@ namespace Verifire_Simulator
 					//iterate through all the trouble zones
 					for (int troubleZonesIndex = 0; troubleZonesIndex < forCopyTo.Length; troubleZonesIndex++)
 					{
+						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
 						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
@@ -1115,6 +1129,7 @@ namespace Verifire_Simulator
 					//iterate through all the logic zones
 					for (int logZonesIndex = 0; logZonesIndex < forCopyTo.Length; logZonesIndex++)
 					{
+						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
 						objTreeNodeFroLogZone.SelectedImageIndex=64;
@@ -1165,6 +1180,7 @@ namespace Verifire_Simulator
 					//iterate through all the logic zones
 					for (int logZonesIndex = 0; logZonesIndex < forCopyTo.Length; logZonesIndex++)
 					{
+						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
 						objTreeNodeFroLogZone.SelectedImageIndex=64;
@@ -1212,6 +1228,7 @@ namespace Verifire_Simulator
 					//iterate through all the trouble zones
 					for (int troubleZonesIndex = 0; troubleZonesIndex < forCopyTo.Length; troubleZonesIndex++)
 					{
+						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
 						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
