@@ -130,6 +130,7 @@ public class BusinessLogicTests : JobDatabaseTest
 
         LILogicZone objLogic = Assert.Single(objLinked.LogicZoneList.Cast<LILogicZone>());
         Assert.Equal("OR(ZL1,RANGE(L2D1,L2D3))", objLogic.LogicEquation);
+        Assert.Equal("Lobby logic or any loop 2 detector", objLogic.LogicEqComment);
         Assert.Equal(new[] { "L2D1:OFFICE SMOKE", "L2D2:STORE SMOKE", "L2D3:LAB SMOKE" },
             Sorted(objLogic.InputDeviceList.Cast<IPDevice>().Select(objDevice => objDevice.IPLabel + ":" + objDevice.CustomLabel)));
         Assert.Equal("AND(L1D1,L1D2)", Assert.Single(objLogic.LogicZoneList.Cast<LILogicZone>()).LogicEquation);

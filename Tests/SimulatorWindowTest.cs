@@ -56,11 +56,34 @@ public abstract class SimulatorWindowTest : JobDatabaseTest
     }
 
     /// <summary>
+    /// Runs an action of the window and fails if it opened a message box, which is closed so that
+    /// the test goes on.
+    /// </summary>
+    protected void WithoutMessageBox(Action objAction)
+    {
+        string strMessage = null;
+        using (Timer objTimer = new Timer { Interval = 200 })
+        {
+            objTimer.Tick += delegate
+            {
+                foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(objForm => objForm != objWindow).ToArray())
+                {
+                    strMessage = objForm.Text;
+                    objForm.Close();
+                }
+            };
+            objTimer.Start();
+            objAction();
+        }
+        Assert.True(strMessage == null, "A message box opened: " + strMessage);
+    }
+
+    /// <summary>
     /// Chooses a device in the window's tree and returns the linked-devices tree shown beside it.
     /// </summary>
     protected TreeView Choose(string strDevice)
     {
-        objWindow.projectTreeView.SelectedNode = Node(objWindow.projectTreeView.Nodes, strDevice);
+        WithoutMessageBox(() => objWindow.projectTreeView.SelectedNode = Node(objWindow.projectTreeView.Nodes, strDevice));
         UserControl objUserCtrl = Find<UserControl>(objWindow);
         return (TreeView)objUserCtrl.GetType().GetField("IOTreeView").GetValue(objUserCtrl);
     }

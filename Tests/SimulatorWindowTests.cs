@@ -58,8 +58,7 @@ public class SimulatorWindowTests : SimulatorWindowTest
     }
 
     /// <summary>
-    /// Types into the shown view's search box and presses Go, or Enter, failing if a message box opens
-    /// (it is closed so that the test goes on).
+    /// Types into the shown view's search box and presses Go, or Enter, failing if a message box opens.
     /// </summary>
     private void Search(string strText, bool blnByLabel, bool blnEnter)
     {
@@ -67,24 +66,13 @@ public class SimulatorWindowTests : SimulatorWindowTest
         TextBox objSearch = Find<TextBox>(objUserCtrl);
         Find<ComboBox>(objUserCtrl).SelectedIndex = blnByLabel ? 1 : 0;
         objSearch.Text = strText;
-        string strMessage = null;
-        using (Timer objTimer = new Timer { Interval = 200 })
+        WithoutMessageBox(delegate
         {
-            objTimer.Tick += delegate
-            {
-                foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(objForm => objForm != objWindow).ToArray())
-                {
-                    strMessage = objForm.Text;
-                    objForm.Close();
-                }
-            };
-            objTimer.Start();
             if (blnEnter)
                 Raise(objSearch, "OnKeyPress", new KeyPressEventArgs('\r'));
             else
                 Find<Button>(objUserCtrl).PerformClick();
-        }
-        Assert.True(strMessage == null, "The search showed a message box: " + strMessage);
+        });
     }
 
     private static void AssertMarkedAndShown(TreeNode objNode)

@@ -75,6 +75,11 @@ namespace BusinessLogic
 			{
 				throw objException;
 			}
+			finally
+			{
+				if(objDR != null)
+					objDR.Close();
+			}
 		}
 		/// <summary>
 		/// It will update the Trouble zones.
@@ -177,6 +182,11 @@ namespace BusinessLogic
 			catch(Exception objException)
 			{
 				throw objException;
+			}
+			finally
+			{
+				if(objDR != null)
+					objDR.Close();
 			}
 		}
         #endregion
@@ -420,6 +430,11 @@ namespace BusinessLogic
 			{
 				throw objException;
 			}
+			finally
+			{
+				if(objDR != null)
+					objDR.Close();
+			}
 		}
 		/// <summary>
 		/// UpdateLogicZonesForOPDevices
@@ -537,6 +552,11 @@ namespace BusinessLogic
 			{
 				throw objException;
 			}
+			finally
+			{
+				if(objDR != null)
+					objDR.Close();
+			}
 		}
 		/// <summary>
 		/// It will update the Logic zone;;
@@ -599,10 +619,10 @@ namespace BusinessLogic
 					{
 						objLOLogicZone=new LOLogicZone();
 						objLOLogicZone.intLZNumber=int.Parse(objDR["LogicZone"].ToString());
-						// An equation that names its own zone is skipped, which stops a zone from
-						// recursing straight into itself. A cycle through two or more zones is not
-						// caught here.
-						if(intOpNumber!=objLOLogicZone.intLZNumber)
+						// An equation that names its own zone is skipped, and so is a zone whose
+						// nesting is already being expanded further up the walk, so zones that name
+						// each other do not recurse without end.
+						if(intOpNumber!=objLOLogicZone.intLZNumber && !objZonesInWalk.Contains("ZL" + objLOLogicZone.intLZNumber))
 						{
 							objLOLogicZone.LZLabel="ZL" + objDR["LogicZone"].ToString();
 							objLOLogicZone.LogicEquation=objDR["LogicEquation"].ToString();
@@ -617,12 +637,19 @@ namespace BusinessLogic
 					}
 				}
 				objDR.Close();
+				objZonesInWalk.Add(strLZLabel);
 				ObjArrLogicZonesForOPDev=UpdateLogicZonesForLogicZones(ObjArrLogicZonesForOPDev); 
+				objZonesInWalk.Remove(strLZLabel);
 				return UpdateOPDevices(ObjArrLogicZonesForOPDev);
 			}
 			catch(Exception objException)
 			{
 				throw objException;
+			}
+			finally
+			{
+				if(objDR != null)
+					objDR.Close();
 			}
 		}
 		
@@ -686,8 +713,9 @@ namespace BusinessLogic
 						objLOTroubleZone=new LOTroubleZone();
 						objLOTroubleZone.intTZNumber=int.Parse(objDR["TroubleZone"].ToString());
 						// A trouble equation that refers to its own trouble zone is skipped, so a
-						// zone does not list itself as its own child.
-						if(intOpNumber!=objLOTroubleZone.intTZNumber)
+						// zone does not list itself as its own child, and so is a zone whose
+						// nesting is already being expanded further up the walk.
+						if(intOpNumber!=objLOTroubleZone.intTZNumber && !objZonesInWalk.Contains("ZT" + objLOTroubleZone.intTZNumber))
 						{
 							objLOTroubleZone.TZLabel="ZT" + objDR["TroubleZone"].ToString();
 							objLOTroubleZone.TroubleEquation=objDR["TroubleEquation"].ToString();
@@ -700,7 +728,9 @@ namespace BusinessLogic
 					}
 				}
 				objDR.Close();
+				objZonesInWalk.Add(strTZLabel);
 				ObjArrTroubleZonesForOPDev=UpdateTroubleZonesForTroubleZones(ObjArrTroubleZonesForOPDev); 
+				objZonesInWalk.Remove(strTZLabel);
 				return UpdateOPDevicesForTroubleZones(ObjArrTroubleZonesForOPDev); 
 			}
 			catch(Exception objException)

@@ -98,9 +98,9 @@ namespace BusinessLogic
 					objGeneralZone.multiple=	intGenZOneCount + 1;
 					// The cache key joins NodeID, GZNumber and GZLabel with +. If NodeID and
 					// GZNumber are both numbers they are added, not concatenated. Node 1 zone 12
-					// and node 12 zone 1 then both give 13 before the label, so two different
-					// zones can share one entry. The key must be built identically in Contains,
-					// Add and the lookup.
+					// and node 12 zone 1 then both give 13 before the label, but the label carries
+					// the zone number (Z12, Z1), so the keys still differ. The key must be built
+					// identically in Contains, Add and the lookup.
 					if(!ObjGenZoneHashTable.Contains(objGeneralZone.NodeID + objGeneralZone.GZNumber + objGeneralZone.GZLabel))
 					{					
 						objGeneralZone.InputDeviceList = GetIPDevicesForGenZones(objGeneralZone);			
@@ -603,8 +603,8 @@ namespace BusinessLogic
 		
 		/// <summary>
 		/// Logic zones are cached under "N" + NodeID + LZNum + Label. The leading string forces
-		/// string concatenation, so node 1 zone 12 ("N112...") can still collide with node 11 zone
-		/// 2. Registering the zone only after its nested lookups means a zone that refers back to
+		/// string concatenation, so node 1 zone 12 and node 11 zone 2 both start "N112", and the
+		/// label (ZL12, ZL2) keeps them apart. Registering the zone only after its nested lookups means a zone that refers back to
 		/// itself is not found in the cache while those lookups run.
 		/// </summary>
 		private ArrayList UpdateLogZoneListLinkIpDevices(ArrayList LogicZoneList,int intLoop)

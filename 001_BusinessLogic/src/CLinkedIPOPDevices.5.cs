@@ -16,9 +16,9 @@ namespace BusinessLogic
 		/// Takes LogicZone as Paramerter
 		private System.Collections.ArrayList GetIPDevicesForLogicZones(ref LILogicZone objLogicZOne)
 		{
-			// Each method here closes the reader on the normal path only. If an exception is
-			// thrown, it is rethrown without closing the reader, except in
-			// UpdateGenZoneLabelsForLinkedIPDevices, which has a finally block.
+			// The other methods here close the reader on the normal path only. If an exception
+			// is thrown, it is rethrown without closing the reader, except in this one and in
+			// UpdateGenZoneLabelsForLinkedIPDevices, which have a finally block.
 			IDataReader objSqlDataReader = null;
 			
 			try
@@ -36,18 +36,16 @@ namespace BusinessLogic
 				//Fetching the Input Device list
 				objSqlDataReader = CDALOperator.GetDBData("SELECT LogicEquations.NetworkID, LogicEquations.NodeAddress, LogicEquations.PortID, LogicEquations.LogicZone, LogicEquations.LogicEquation, LogicEquations.Comment " + 
 					"FROM LogicEquations WHERE NetworkID=" + networkID + " AND NodeAddress=" + nodeID + " AND PortID=" + portID + " AND LogicZone = " + intZONENo);
-				// Only the first matching row is used. If no row matches, strEquation stays empty
-				// and no devices are listed.
+				// Only the first matching row is used. If no row matches, strEquation and
+				// strComment stay empty and no devices are listed.
 				while(objSqlDataReader.Read())
 				{
 					strEquation = objSqlDataReader["LogicEquation"].ToString();
+					strComment = objSqlDataReader["Comment"].ToString();
 					break;
 				}
 				objSqlDataReader.Close();
 
-				// This query does not select the comment, so strComment is still empty here and
-				// LogicEqComment is set to an empty string. The comment is read only by
-				// UpdateLogicEquationAndSyntaxForLogicZones.
 				objLogicZOne.LogicEquation = strEquation;
 				objLogicZOne.LogicEqComment = strComment;	
 				
@@ -81,6 +79,11 @@ namespace BusinessLogic
 			catch(Exception ex)
 			{
 				throw ex;
+			}
+			finally
+			{
+				if(objSqlDataReader != null)
+					objSqlDataReader.Close();
 			}
 		}
 
@@ -494,9 +497,14 @@ namespace BusinessLogic
 				for(int i=0;i<LZArray.Length;i++)
 				{	
 					LILogicZone	objLogicZOne = LZArray[i];
+					// A zone whose nesting is already being expanded further up is left out, so a
+					// zone that names itself, or zones that name each other, do not recurse
+					// without end.
+					if(objZonesInWalk.Contains("ZL" + objLogicZOne.LZNum))
+						continue;
 					objLogicZOne.multiple = i+1;
-					// Input devices must be fetched first. That call takes the zone by ref, sets
-					// LogicEquation and clears LogicEqComment.
+					// Input devices must be fetched first. That call takes the zone by ref and
+					// sets LogicEquation and LogicEqComment.
 					objLogicZOne.InputDeviceList = GetIPDevicesForLogicZones(ref objLogicZOne);
 					objLogicZOne.OutputDeviceList = GetOPDevicesForLogicZones(objLogicZOne,intloop);			
 					objLogicZOne.GeneralZoneList = GetGenZonesForLogicZones(objLogicZOne);
@@ -505,9 +513,11 @@ namespace BusinessLogic
 					// loaded.
 					objLogicZOne.LogicZoneList = GetLogicZonesForLogicZones(objLogicZOne,intloop);
 					// Recursion goes one level deeper for each nesting level in the equations. It
-					// stops at a zone whose equation names no logic zones, because the loop then
-					// does not run and an empty list comes back.
+					// stops at a zone whose equation names no logic zones, or only zones already
+					// being expanded, because then an empty list comes back.
+					objZonesInWalk.Add("ZL" + objLogicZOne.LZNum);
 					objLogicZOne.LogicZoneList = UpdateLogZoneListLinkIpDevices(objLogicZOne.LogicZoneList,true, intloop);
+					objZonesInWalk.Remove("ZL" + objLogicZOne.LZNum);
 					UpdatedLogicZonesList.Add(objLogicZOne);
 				}
 		
@@ -625,7 +635,7 @@ namespace BusinessLogic
 				{
 					if(objIODevices[i].IDeviceNumber == objOPDevice.OPNumber)
 					{
-						objLinkedIPDevices.LogicZoneList = objIODevices[i].LogicZoneList;
+						objLinkedIPDevices.RelZoneList = objIODevices[i].RelZoneArrayList;
 						objLinkedIPDevices.GeneralZoneList = objIODevices[i].GenZoneArrayList;
 						objLinkedIPDevices.SPlFuncZoneList = objIODevices[i].SplFuncZoneArrayList;
 						objLinkedIPDevices.LogicZoneList = objIODevices[i].LogicZoneList;

@@ -148,8 +148,8 @@ namespace BusinessLogic
             {
                 Hashtable htDevice = new Hashtable();
                 // The pattern is not anchored, so it matches a ZT label anywhere in the piece.
-                // Lower-case forms pass the regex, but the number is cut after the upper-case
-                // "ZT".
+                // Lower-case forms pass the regex, and each piece is trimmed and read in upper
+                // case, so the number is cut after "ZT" either way.
                 Regex regexZDName = new Regex("[zZ][tT][0-9]+");
                 LITroubleZone objDevice;
                 if (!strTmpTZExprn.Trim().Equals(string.Empty))
@@ -157,7 +157,7 @@ namespace BusinessLogic
                     string[] strArrOutput = strTmpTZExprn.Split(','); //input
                     for (int i = 0; i < strArrOutput.Length; i++)
                     {
-                        string strIPLable = strArrOutput[i];
+                        string strIPLable = strArrOutput[i].Trim().ToUpper();
                         if (strIPLable.Length == 0)
                         {
                             // do nothing
@@ -169,7 +169,7 @@ namespace BusinessLogic
                             objDevice.Label = strIPLable;
                             objDevice.TZNum = Convert.ToInt32(strIPLable.Substring(intPosition + 2));
                             // Only the first occurrence of a label is kept. The key is the label
-                            // exactly as written, so "ZT3" and "zt3" are separate keys.
+                            // in upper case, so "ZT3" and "zt3" are one key.
                             if (!htDevice.Contains(strIPLable)) htDevice.Add(strIPLable, objDevice); //Make sure that duplicate are not added
                         }
                     }
@@ -261,9 +261,9 @@ namespace BusinessLogic
             try
             {
                 Hashtable htDevice = new Hashtable();
-                // Both patterns are anchored, so each comma piece must be exactly "T<n>" or
-                // "N<n>T<n>". The number is taken after the first upper-case "T": for "N2T5" STNum
-                // is 5.
+                // Both patterns are anchored, so each comma piece, trimmed and in upper case, must
+                // be exactly "T<n>" or "N<n>T<n>". The number is taken after the first "T": for
+                // "N2T5" STNum is 5.
                 Regex regexZDName = new Regex(@"^[tT][0-9]+$");
                 Regex regexNDName = new Regex(@"^[Nn][0-9]+[tT][0-9]+$");
                 LISystemTrouble objDevice;
@@ -272,7 +272,7 @@ namespace BusinessLogic
                     string[] strArrOutput = strTmpTZExprn.Split(','); //input
                     for (int i = 0; i < strArrOutput.Length; i++)
                     {
-                        string strIPLable = strArrOutput[i];
+                        string strIPLable = strArrOutput[i].Trim().ToUpper();
                         if (strIPLable.Length == 0)
                         {
                             // do nothing
@@ -502,10 +502,9 @@ namespace BusinessLogic
             Hashtable htDevice = new Hashtable();
 
 
-            // The loop part allows digits 1-9 only, so a loop number containing 0 does not match.
-            // The device number after D accepts any digits.
-            Regex regexIPDevice = new Regex("[lL][1-9]+[dD][0-9]+");
-            Regex regexMODInput = new Regex("[lL][1-9]+[mM][0-9]+");
+            // The loop and the device number after D or M accept any digits, so loop 10 matches.
+            Regex regexIPDevice = new Regex("[lL][0-9]+[dD][0-9]+");
+            Regex regexMODInput = new Regex("[lL][0-9]+[mM][0-9]+");
             IPDevice objDevice;
 
             /**Checking the input device names with given patterns and setting the IPNumber accordingly**/
@@ -515,7 +514,9 @@ namespace BusinessLogic
                 string[] strArrOutput = strTmpExprn.Split(','); //All the input devices i.e. L1D1, L2D1 etc..
                 for (int i = 0; i < strArrOutput.Length; i++)
                 {
-                    string strIPLable = strArrOutput[i];
+                    // Each piece is trimmed and read in upper case, so "L1D1, l1d2" gives L1D1 and
+                    // L1D2.
+                    string strIPLable = strArrOutput[i].Trim().ToUpper();
 
                     if (strIPLable.Length == 0)
                     {
@@ -531,8 +532,8 @@ namespace BusinessLogic
                         objDevice.IPNumber = Convert.ToInt32(strIPLable.Substring(intPosition + 1));
 
                         // The length argument is IndexOf("D") - 1, which gives the loop digits
-                        // only when the label starts with "L". For "L12D3", D is at index 3, so
-                        // the length is 2 and the loop is 12.
+                        // because the trimmed label starts with "L". For "L12D3", D is at index
+                        // 3, so the length is 2 and the loop is 12.
                         int intLoop = Convert.ToInt32(strIPLable.Substring(intposL + 1, strIPLable.IndexOf("D") - 1));
 
                         // The loop's device table is fetched once per label. Fetching before the
@@ -589,9 +590,11 @@ namespace BusinessLogic
         }
         /// <summary>
         /// Adds every member of the RANGE(a,b) entries found in the equation to the table, keyed by
-        /// upper-case label. Entries already present are kept. Only the first true flag among the
-        /// device and zone kinds is handled, in the order they are tested. The network, node and
-        /// port are used only for the device kinds, which need the loop table.
+        /// upper-case label. The labels of a range may be in either case: each match is read in
+        /// upper case before its letters are stripped. Entries already present are kept. Only the
+        /// first true flag among the device and zone kinds is handled, in the order they are
+        /// tested. The network, node and port are used only for the device kinds, which need the
+        /// loop table.
         /// </summary>
         private void UpdateDevicesInRangeFunction(string strLogicEquation, bool isIPDevices, bool isOPDevices, ref Hashtable objdeviceHashTable, int intNetworkID, int intNodeID, int intPortID, bool isForGenZones, bool isForSplFunctionZones, bool isForLogicZones, bool isForTroubleZones, bool isForSystemTroubles)
         {
@@ -610,7 +613,7 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(L2D1, L2D5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");
@@ -657,7 +660,7 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(L2M1, L2M5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");
@@ -713,7 +716,7 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(L2M1, L2M5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");
@@ -766,15 +769,14 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(Z2, Z5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");
                         char[] cArr = { ',' };
                         string[] strArrOutput = strFinalExprn.Split(cArr);
 
-                        // Removing every "Z" leaves only the digits. Lower-case "z" matches the
-                        // pattern but is not removed, so Convert fails on it.
+                        // Removing every "Z" leaves only the digits.
                         strArrOutput[0] = strArrOutput[0].Replace("Z", "");
                         strArrOutput[1] = strArrOutput[1].Replace("Z", "");
                         int intDevNumStart = Convert.ToInt32(strArrOutput[0]);
@@ -806,15 +808,14 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(ZF2, ZF5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");
                         char[] cArr = { ',' };
                         string[] strArrOutput = strFinalExprn.Split(cArr);
 
-                        // "ZF" is removed as a pair, leaving the digits. Lower-case variants pass
-                        // the regex but are not stripped.
+                        // "ZF" is removed as a pair, leaving the digits.
                         strArrOutput[0] = strArrOutput[0].Replace("ZF", "");
                         strArrOutput[1] = strArrOutput[1].Replace("ZF", "");
                         int intDevNumStart = Convert.ToInt32(strArrOutput[0]);
@@ -846,7 +847,7 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(ZL2, ZL5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");
@@ -884,7 +885,7 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(ZT2, ZT5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");
@@ -923,7 +924,7 @@ namespace BusinessLogic
                     for (int i = 0; i < objRegMatchCln.Count; i++)
                     {
                         //	Syntax is of type RANGE(T2, T5)
-                        string strFinalExprn = objRegMatchCln[i].ToString();
+                        string strFinalExprn = objRegMatchCln[i].ToString().ToUpper();
                         strFinalExprn = strFinalExprn.Replace("RANGE", "");
                         strFinalExprn = strFinalExprn.Replace("(", "");
                         strFinalExprn = strFinalExprn.Replace(")", "");

@@ -162,7 +162,7 @@ namespace BusinessLogic
         OPDevice[] GetOutputDevices(string strTmpExprn, int intNetworkID, int intNodeID, int intPortID, string strLogicEquation)
         {
             Hashtable htblIPLogicEquation = new Hashtable();
-            Regex r = new Regex(@"[lL][1-9]+[mM][0-9]+");
+            Regex r = new Regex(@"[lL][0-9]+[mM][0-9]+");
             OPDevice objOPDevice;
             // The block runs only when this condition holds, and entries that come from a trailing
             // comma after bracket collection are empty and skipped below.
@@ -171,7 +171,9 @@ namespace BusinessLogic
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    string str1 = strArr[i];
+                    // Each piece is trimmed and read in upper case, so "L1M1, l1m2" gives L1M1
+                    // and L1M2.
+                    string str1 = strArr[i].Trim().ToUpper();
                     if (str1.Length == 0)
                         continue;
                     if (r.IsMatch(str1))
@@ -184,7 +186,7 @@ namespace BusinessLogic
                         int index1 = str1.IndexOf("L");
                         // The loop number is the text between the leading L and the M. For
                         // "L1M12", index1 is 0 and IndexOf("M") is 2, so Substring(1, 1) gives
-                        // "1". The length argument assumes the L is the first character.
+                        // "1". The length argument holds because the trimmed label starts with L.
                         int loop = Convert.ToInt32(str1.Substring(index1 + 1, str1.IndexOf("M") - 1));
                         IODevice[] tempIODeviceArray = GetI0Information(intNodeID, intNetworkID, intPortID, loop);
                         // A number that belongs to an input module on this loop is not listed as
@@ -192,8 +194,7 @@ namespace BusinessLogic
                         if (IsInputModule(objOPDevice.OPNumber, tempIODeviceArray) == false)
                         {
                             // The hashtable is keyed by label text, so a device named more than
-                            // once is listed once. Labels that differ only by case are kept as
-                            // separate entries.
+                            // once is listed once, whatever the case it is written in.
                             if (htblIPLogicEquation.Contains(str1) == false)
                             {
                                 this.UpdateDeviceLabelsForControlModules(ref objOPDevice, objOPDevice.OPNumber, tempIODeviceArray);
@@ -298,7 +299,8 @@ namespace BusinessLogic
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    string str1 = strArr[i];
+                    // Each piece is trimmed and read in upper case, so " z1" gives Z1.
+                    string str1 = strArr[i].Trim().ToUpper();
                     if (str1.Length == 0)
                         continue;
                     // The networked form N<n>Z<m> is tested first, because the local pattern
@@ -418,7 +420,8 @@ namespace BusinessLogic
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    string str1 = strArr[i];
+                    // Each piece is trimmed and read in upper case, so " zf1" gives ZF1.
+                    string str1 = strArr[i].Trim().ToUpper();
                     if (str1.Length == 0)
                         continue;
                     if (r.IsMatch(str1)) // check for a special function zone
@@ -510,7 +513,8 @@ namespace BusinessLogic
                 string[] strArr = strTmpExprn.Split(new char[] { ',' });
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    string str1 = strArr[i];
+                    // Each piece is trimmed and read in upper case, so " zl1" gives ZL1.
+                    string str1 = strArr[i].Trim().ToUpper();
                     if (str1.Length == 0)
                         continue;
                     // The networked form N<n>ZL<m> is tested first, because the local pattern also
@@ -563,13 +567,14 @@ namespace BusinessLogic
                 if (isGeneralZone == true)
                 {
                     // The "RANGE" keyword is matched in upper case only, and both ends must be
-                    // zone labels.
+                    // zone labels. The labels may be in either case, and each match is read in
+                    // upper case before its letters are stripped.
                     Regex r1 = new Regex("RANGE[(][Zz][0-9]+[,][Zz][0-9]+[)]");
                     MatchCollection matches = r1.Matches(strLogicZoneEquation);
 
                     for (int c1 = 0; c1 < matches.Count; c1++)
                     {
-                        string matchString = matches[c1].ToString();
+                        string matchString = matches[c1].ToString().ToUpper();
                         // The match is stripped down to "begin,end". For example, RANGE(Z3,Z8)
                         // gives "3" and "8", so Z5 lies in the range and Z9 does not.
                         matchString = matchString.Replace("RANGE", "");
@@ -600,7 +605,7 @@ namespace BusinessLogic
 
                     for (int c1 = 0; c1 < matches.Count; c1++)
                     {
-                        string matchString = matches[c1].ToString();
+                        string matchString = matches[c1].ToString().ToUpper();
                         matchString = matchString.Replace("RANGE", "");
                         matchString = matchString.Replace("(", "");
                         matchString = matchString.Replace(")", "");
@@ -638,7 +643,7 @@ namespace BusinessLogic
 
                     for (int c1 = 0; c1 < matches.Count; c1++)
                     {
-                        string matchString = matches[c1].ToString();
+                        string matchString = matches[c1].ToString().ToUpper();
                         matchString = matchString.Replace("RANGE", "");
                         matchString = matchString.Replace("(", "");
                         matchString = matchString.Replace(")", "");
@@ -712,8 +717,8 @@ namespace BusinessLogic
                     }
                     if (result != "")
                         result = result.Trim();
-                    // The label must equal one comma-separated item of the current group exactly,
-                    // including case. Trimming is applied only to the group as a whole.
+                    // The label must equal one comma-separated item of the current group, trimmed
+                    // and in any case.
                     if (IsExpressionValid(result, strDetectorLbl) == true)
                     {
                         return true;
@@ -746,11 +751,11 @@ namespace BusinessLogic
                     string[] strArr = strTmpExprn.Split(new char[] { ',' });
                     for (int i = 0; i < strArr.Length; i++)
                     {
-                        string str1 = strArr[i];
+                        string str1 = strArr[i].Trim();
                         if (str1.Length == 0)
                             continue;
-                        // The comparison is ordinal and case-sensitive.
-                        if (str1.Equals(strDet) == true)
+                        // The comparison is ordinal and ignores case.
+                        if (str1.Equals(strDet, StringComparison.OrdinalIgnoreCase) == true)
                         {
                             return true;
                         }
@@ -823,6 +828,11 @@ namespace BusinessLogic
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                if (dbReader != null)
+                    dbReader.Close();
             }
         }
 

@@ -15,6 +15,9 @@ namespace BusinessLogic
 		public Hashtable ObjTroubleZoneHashTable;
         public Hashtable ObjLIPTroubleZoneHashTable;
 		public Hashtable ObjOPDeviceHashTable;
+		// The labels of the logic and trouble zones whose nesting is being expanded, from the
+		// outermost down, so that zones whose equations name each other are not expanded again.
+		private ArrayList objZonesInWalk = new ArrayList();
 		public int intOPDeviceNumber	= 0;
 		public int intIPDeviceNumber	= 0;	
 		public DeviceTypeID[] objDeviceTypeIDArray = null;
@@ -878,6 +881,11 @@ namespace BusinessLogic
 			catch(Exception e)
 			{
 				throw e;
+			}
+			finally
+			{
+				if(objSplZoneData != null)
+					objSplZoneData.Close();
 			}
 		}
 	}
