@@ -52,4 +52,11 @@ public class HandWrittenEquationTests : SimulatorWindowTest
         Assert.Equal(new[] { "ZL3", "ZL7" }, objFirstFloor.LogicZonesList.Cast<LOLogicZone>().Select(objZone => objZone.LZLabel));
     }
 
+    [Fact]
+    public void TheLinkedInputsViewCaptionsTheOutputsOfALogicZoneWithTheirAddress()
+    {
+        System.Windows.Forms.TreeNode objOutputs = Node(Node(Choose("N1L1M7(STROBE)").Nodes, "ZL5").Nodes, "Output Devices");
+        objOutputs.Expand();
+        Assert.Equal(new[] { "N1L1M6(FAN SHUTDOWN)" }, Texts(objOutputs));
+    }
 }

@@ -5,13 +5,16 @@ using Globals;
 using Xunit;
 
 /// <summary>
-/// Paging five at a time with Show All off, on the sample job with L1D2 in general zones 2 to 6,
-/// L1M6 in special function zones 2 to 7, and L1M7 in a logic zone whose equation names six outputs.
+/// Paging five at a time with Show All off, on the sample job with L1D2 in general zones 2 to 11,
+/// releasing zones 1 to 11, special function zones 1 to 11 and trouble equations 3 to 13, L1M6 in
+/// special function zones 2 to 7, and L1M7 in a logic zone whose equation names six outputs.
 /// </summary>
 public class PagingTests : SimulatorWindowTest
 {
     public PagingTests() : base(
-        "INSERT INTO DevicePointMappingList VALUES (0,0,1,1,1,2,3,2),(0,0,1,1,1,2,3,3),(0,0,1,1,1,2,3,4),(0,0,1,1,1,2,3,5),(0,0,1,1,1,2,3,6);" +
+        "WITH RECURSIVE Zones(Zone) AS (SELECT 1 UNION ALL SELECT Zone + 1 FROM Zones WHERE Zone < 11), MappedTypes(MappedType) AS (VALUES (3),(4),(5))" +
+        " INSERT INTO DevicePointMappingList SELECT 0,0,1,1,1,2,MappedType,Zone FROM Zones, MappedTypes WHERE MappedType <> 3 OR Zone > 1;" +
+        "WITH RECURSIVE Zones(Zone) AS (SELECT 3 UNION ALL SELECT Zone + 1 FROM Zones WHERE Zone < 13) INSERT INTO TroubleEquations SELECT 0,1,0,Zone,'OR(L1D2)','' FROM Zones;" +
         "INSERT INTO DevicePointMappingList VALUES (0,0,1,1,2,6,4,2),(0,0,1,1,2,6,4,3),(0,0,1,1,2,6,4,4),(0,0,1,1,2,6,4,5),(0,0,1,1,2,6,4,6),(0,0,1,1,2,6,4,7);" +
         "INSERT INTO LogicEquations VALUES (0,1,0,4,'OR(L1M2,L1M3,L1M4,L1M5,L1M6,L1M7)','Six outputs');" +
         "INSERT INTO DevicePointMappingList VALUES (0,0,1,1,2,7,17,4);")
@@ -73,9 +76,24 @@ public class PagingTests : SimulatorWindowTest
     }
 
     [Fact]
-    public void TheLinkedOutputsViewShowsEachGeneralZoneOnceFiveAPageWithTheGeneralAlarmFirst()
+    public void TheLinkedOutputsViewShowsEachZoneOnceFiveAPageWithTheGeneralAlarmFirst()
     {
-        TreeNode objGeneralZones = Choose("N1L1D2(HALL SMOKE)").Nodes[0].Nodes[0];
-        Assert.Equal(new[] { new[] { "General Alarm", "FIRST FLOOR", "SECOND FLOOR", "PLANT ROOM", "Z4" }, new[] { "Z5", "Z6" } }, PageThrough(objGeneralZones));
+        TreeNode objRoot = Choose("N1L1D2(HALL SMOKE)").Nodes[0];
+        Assert.Equal(new[] { new[] { "General Alarm", "FIRST FLOOR", "SECOND FLOOR", "PLANT ROOM", "Z4" }, new[] { "Z5", "Z6", "Z7", "Z8", "Z9" }, new[] { "Z10", "Z11" } },
+            PageThrough(objRoot.Nodes[0]));
+        Assert.Equal(ElevenZonesInPages("R", 1), PageThrough(Section(objRoot, "Releasing Zones")));
+        Assert.Equal(ElevenZonesInPages("ZF", 1), PageThrough(Section(objRoot, "Spl Function Zones")));
+        Assert.Equal(ElevenZonesInPages("ZT", 3), PageThrough(Section(objRoot, "Trouble Zones")));
+    }
+
+    private static TreeNode Section(TreeNode objRoot, string strText)
+    {
+        return objRoot.Nodes.Cast<TreeNode>().Single(objNode => objNode.Text == strText);
+    }
+
+    private static List<string[]> ElevenZonesInPages(string strPrefix, int intFirst)
+    {
+        string[] strZones = Enumerable.Range(intFirst, 11).Select(intZone => strPrefix + intZone).ToArray();
+        return new List<string[]> { strZones.Take(5).ToArray(), strZones.Skip(5).Take(5).ToArray(), strZones.Skip(10).ToArray() };
     }
 }

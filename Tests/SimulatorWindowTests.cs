@@ -132,6 +132,16 @@ public class SimulatorWindowTests : SimulatorWindowTest
     }
 
     [Fact]
+    public void BothLinkedDeviceViewsLoadEmptyWithoutLinkedDevices()
+    {
+        foreach (UserControl objView in new UserControl[] { new Verifire_Simulator.LinkedIPDevices_UserCtrl(), new Verifire_Simulator.LinkedOPDevices_UserCtrl() })
+        {
+            WithoutMessageBox(() => objWindow.Controls.Add(objView));
+            Assert.Empty(Find<TreeView>(objView).Nodes);
+        }
+    }
+
+    [Fact]
     public void TheRootsMenuExpandsAndCollapsesTheWholeTree()
     {
         TreeView objTree = Choose("N1L1D1(LOBBY SMOKE)");

@@ -139,6 +139,10 @@ namespace Verifire_Simulator
                     FillLogicZonesNode(RootNode);
                     FillTroubleZonesNode(RootNode);
                 }
+                // Without linked devices, as from the parameterless constructor, there is no tree
+                // to show.
+                if (RootNode == null)
+                    return;
                 // The whole tree is built before it is attached to the view.
                 IOTreeView.Nodes.Add(RootNode);
                 IOTreeView.Nodes[0].Expand();
@@ -204,7 +208,7 @@ namespace Verifire_Simulator
                         // The custom label is preferred as the node text, with GZLabel used when
                         // it is empty.
                         strLbl = generalZoneArr[i].CustLabel;
-                        strLbl.Trim();
+                        strLbl = strLbl.Trim();
                         if (strLbl.Equals(""))
                             strLbl = generalZoneArr[i].GZLabel;
                         child = new TreeNode(strLbl);
@@ -1815,14 +1819,14 @@ namespace Verifire_Simulator
                             for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                             {
                                 if (myArryLst[intCntr].ExtLabel == "" || myArryLst[intCntr].ExtLabel == null)
-                                    childNode = new TreeNode(myArryLst[intCntr].CustomLabel);
+                                    childNode = new TreeNode("N" + myArryLst[intCntr].NodeID + myArryLst[intCntr].OPLabel + "(" + myArryLst[intCntr].CustomLabel + ")");
                                 else
                                 {
                                     myArryLst[intCntr].ExtLabel = myArryLst[intCntr].ExtLabel.Trim();
                                     if (Shared.IsShowExtendedLabel == true)
-                                        childNode = new TreeNode(myArryLst[intCntr].CustomLabel + "(" + myArryLst[intCntr].ExtLabel + ")");
+                                        childNode = new TreeNode("N" + myArryLst[intCntr].NodeID + myArryLst[intCntr].OPLabel + "(" + myArryLst[intCntr].CustomLabel + ")" + "(" + myArryLst[intCntr].ExtLabel + ")");
                                     else
-                                        childNode = new TreeNode(myArryLst[intCntr].CustomLabel);
+                                        childNode = new TreeNode("N" + myArryLst[intCntr].NodeID + myArryLst[intCntr].OPLabel + "(" + myArryLst[intCntr].CustomLabel + ")");
                                 }
                                 childNode.Tag = myArryLst[intCntr];
                                 childNode.SelectedImageIndex = (int)Images.GenOutputMod;
@@ -2192,8 +2196,8 @@ namespace Verifire_Simulator
                                             TreeNode childNode1 = new TreeNode("Input Devices");
                                             childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
-                                            childNode1.SelectedImageIndex = (int)Images.GenOutputMod;
-                                            childNode1.ImageIndex = (int)Images.GenOutputMod;
+                                            childNode1.SelectedImageIndex = (int)Images.GenDetector;
+                                            childNode1.ImageIndex = (int)Images.GenDetector;
                                             childNode1.Nodes.Add("");
                                             childNode.Nodes.Add(childNode1);
                                         }
@@ -3989,12 +3993,12 @@ namespace Verifire_Simulator
                         // The right-clicked root is selected first, so the menu acts on a visibly
                         // selected node.
                         IOTreeView.SelectedNode = tempNode;
-                        // The menu stays attached to the tree after this assignment, until it is
-                        // replaced.
+                        // The menu stays attached to the tree after this assignment, until a
+                        // right-click on another node clears it.
                         IOTreeView.ContextMenuStrip = ExpAndCollapseContextMenuForIPDevices;
                     }
                     else
-                        IOTreeView.ContextMenu = null;
+                        IOTreeView.ContextMenuStrip = null;
                 }
             }
         }

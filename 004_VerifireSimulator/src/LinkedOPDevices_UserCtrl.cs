@@ -43,8 +43,7 @@ namespace Verifire_Simulator
 
 
 		/// <summary>
-		/// Used by the designer. Fields stay null, so Load must not be reached with this instance
-		/// in real use.
+		/// Used by the designer. Fields stay null, so Load shows an empty tree.
 		/// </summary>
 		public LinkedOPDevices_UserCtrl()
 		{
@@ -73,9 +72,9 @@ namespace Verifire_Simulator
 				// Eleven characters fit the longest address form NxxxLyyDzzz: 1+3+1+2+1+3 = 11.
 				// The combo handler sets the same limit again, and raises it to 50 for labels.
 				txtBxSearch.MaxLength = 11;
-				// Without a LinkedOPDevices object, nothing under this block runs. The control
-				// must come from the three-argument constructor, because the parameterless one
-				// leaves all data fields null.
+				// Without a LinkedOPDevices object, nothing under this block runs and the tree
+				// stays empty. The linked devices come only through the three-argument
+				// constructor, because the parameterless one leaves all data fields null.
 				if (objLinkedOPDevices != null)
 				{
 					//This method was used to make sure tht any selected node has to be reseted.
@@ -104,7 +103,7 @@ namespace Verifire_Simulator
 					}
 					else
 					{
-						objLinkedOPDevices.ExtLabel.Trim();
+						objLinkedOPDevices.ExtLabel = objLinkedOPDevices.ExtLabel.Trim();
 						//this is to check whether to show extended label or not
 						if (Globals.Shared.IsShowExtendedLabel)
 						{
@@ -170,6 +169,9 @@ namespace Verifire_Simulator
 					FillTroubleZonesNode(RootNode);
 				}
 
+				// Without linked devices there is no root to show.
+				if (RootNode == null)
+					return;
 				// The root is added after all sections are filled, so the tree is shown complete
 				// in one step.
 				this.IOTreeView.Nodes.Add(RootNode);
@@ -361,7 +363,7 @@ namespace Verifire_Simulator
 							}
 							else
 							{
-								forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
+								forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 								if (Globals.Shared.IsShowExtendedLabel)
 								{
 									objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
@@ -784,7 +786,7 @@ namespace Verifire_Simulator
 						}
 						else
 						{
-							forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
+							forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 							if (Globals.Shared.IsShowExtendedLabel)
 							{
 								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
@@ -2682,7 +2684,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 > forOPDevicesCopyTo.Length)
+								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 67;
@@ -2724,7 +2726,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 11)
+								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 68;
@@ -2870,7 +2872,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 > forOPDevicesCopyTo.Length)
+								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 67;
@@ -2912,7 +2914,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 11)
+								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 68;
@@ -3020,7 +3022,7 @@ namespace Verifire_Simulator
 								objTreeNodeFr.ImageIndex = 68;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple >= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroSplFunZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].SPLFZLabel);
 								objTreeNodeFroSplFunZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -3061,7 +3063,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 > forOPDevicesCopyTo.Length)
+								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 67;
@@ -3104,7 +3106,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 11)
+								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 68;
@@ -3414,7 +3416,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 > forOPDevicesCopyTo.Length)
+								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 67;
@@ -3456,7 +3458,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 11)
+								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = 68;
@@ -3538,14 +3540,15 @@ namespace Verifire_Simulator
 						// and display the context menu strip for root node.
 						IOTreeView.SelectedNode = clickedNode;
 						// The strip is set on the whole tree, not on the node, so it shows
-						// wherever the tree is right-clicked afterwards.
+						// wherever the tree is right-clicked, until a right-click on another node
+						// clears it.
 						IOTreeView.ContextMenuStrip = ExpAndCollContextMenu;
 					}
 					else
 					{
 						// Node is not the rootnode. So disable content menu
 						// for this node.
-						IOTreeView.ContextMenu = null;
+						IOTreeView.ContextMenuStrip = null;
 					}
 				}
 			}
