@@ -188,7 +188,7 @@ namespace BusinessLogic
                         // "L1M12", index1 is 0 and IndexOf("M") is 2, so Substring(1, 1) gives
                         // "1". The length argument holds because the trimmed label starts with L.
                         int loop = Convert.ToInt32(str1.Substring(index1 + 1, str1.IndexOf("M") - 1));
-                        IODevice[] tempIODeviceArray = GetI0Information(intNodeID, intNetworkID, intPortID, loop);
+                        IODevice[] tempIODeviceArray = GetIOInformation(intNodeID, intNetworkID, intPortID, loop);
                         // A number that belongs to an input module on this loop is not listed as
                         // an output device.
                         if (IsInputModule(objOPDevice.OPNumber, tempIODeviceArray) == false)

@@ -15,7 +15,7 @@ namespace BusinessLogic
 		/// Input devices get the LO zone classes, whose output devices are looked up; output
 		/// devices get the LI classes, whose input devices are looked up.
 		/// </summary>
-		public IODevice[] GetI0Information(int intNodeNumber, int intNetworkId, int intPortId, int intLoop)
+		public IODevice[] GetIOInformation(int intNodeNumber, int intNetworkId, int intPortId, int intLoop)
 		{
 			IDataReader objDataReader = null;
 			ArrayList objIODeviceArrayList = new ArrayList();
@@ -145,7 +145,7 @@ namespace BusinessLogic
 		/// </summary>
 		private IODevice[] UpdateGEN_REL_SPL_LOG_TRO(OPDevice objOPDevice, int intloop)
 		{
-			return GetI0Information(objOPDevice.NodeID, objOPDevice.NetWorkID, objOPDevice.PortID, intloop);
+			return GetIOInformation(objOPDevice.NodeID, objOPDevice.NetWorkID, objOPDevice.PortID, intloop);
 		}
 	}
 }

@@ -538,7 +538,7 @@ namespace BusinessLogic
 
                         // The loop's device table is fetched once per label. Fetching before the
                         // duplicate check means repeats still cost a lookup.
-                        IODevice[] arr_IODeviceObj = GetI0Information(intNodeID, intNetworkID, intPortID, intLoop);
+                        IODevice[] arr_IODeviceObj = GetIOInformation(intNodeID, intNetworkID, intPortID, intLoop);
 
                         if (!htDevice.Contains(strIPLable))
                         {
@@ -558,7 +558,7 @@ namespace BusinessLogic
                         objDevice.IsInputModule = true;
                         int intLoop = Convert.ToInt32(strIPLable.Substring(intposL + 1, strIPLable.IndexOf("M") - 1));
 
-                        IODevice[] arr_IODeviceObj = GetI0Information(intNodeID, intNetworkID, intPortID, intLoop);
+                        IODevice[] arr_IODeviceObj = GetIOInformation(intNodeID, intNetworkID, intPortID, intLoop);
 
                         // A module is listed as an input only if the loop table marks it as input,
                         // or if it is not in the table at all.
@@ -631,7 +631,7 @@ namespace BusinessLogic
                         int intDevNumStart = Convert.ToInt32(strArrOutput[0]);
                         int intDevNumEnd = Convert.ToInt32(strArrOutput[1]);
 
-                        IODevice[] arr_IODeviceObject = GetI0Information(intNodeID, intNetworkID, intPortID, intLoopNum);
+                        IODevice[] arr_IODeviceObject = GetIOInformation(intNodeID, intNetworkID, intPortID, intLoopNum);
 
                         // The loop is inclusive at both ends. When the start is greater than the
                         // end, nothing is added.
@@ -678,7 +678,7 @@ namespace BusinessLogic
                         int intDevNumStart = Convert.ToInt32(strArrOutput[0]);
                         int intDevNumEnd = Convert.ToInt32(strArrOutput[1]);
 
-                        IODevice[] arr_IODeviceObject = GetI0Information(intNodeID, intNetworkID, intPortID, intLoopNum);
+                        IODevice[] arr_IODeviceObject = GetIOInformation(intNodeID, intNetworkID, intPortID, intLoopNum);
 
                         for (int j = intDevNumStart; j <= intDevNumEnd; j++)
                         {
@@ -734,7 +734,7 @@ namespace BusinessLogic
                         int intDevNumStart = Convert.ToInt32(strArrOutput[0]);
                         int intDevNumEnd = Convert.ToInt32(strArrOutput[1]);
 
-                        IODevice[] arr_IODeviceObject = GetI0Information(intNodeID, intNetworkID, intPortID, intLoopNum);
+                        IODevice[] arr_IODeviceObject = GetIOInformation(intNodeID, intNetworkID, intPortID, intLoopNum);
 
                         for (int j = intDevNumStart; j <= intDevNumEnd; j++)
                         {

@@ -15,7 +15,7 @@ public class BusinessLogicTests : JobDatabaseTest
 
     private static IODevice Device(string strLabel)
     {
-        return new CLinkedIPOPDevices().GetI0Information(1, 0, 0, int.Parse(strLabel.Substring(1, 1))).Single(objDevice => objDevice.Label == strLabel);
+        return new CLinkedIPOPDevices().GetIOInformation(1, 0, 0, int.Parse(strLabel.Substring(1, 1))).Single(objDevice => objDevice.Label == strLabel);
     }
 
     [Fact]
@@ -54,9 +54,9 @@ public class BusinessLogicTests : JobDatabaseTest
     }
 
     [Fact]
-    public void GetI0InformationListsTheLoopsDevicesInTreeOrderWithTheirZones()
+    public void GetIOInformationListsTheLoopsDevicesInTreeOrderWithTheirZones()
     {
-        IODevice[] objDevices = new CLinkedIPOPDevices().GetI0Information(1, 0, 0, 1);
+        IODevice[] objDevices = new CLinkedIPOPDevices().GetIOInformation(1, 0, 0, 1);
         Assert.Equal(new[] { "L1M2", "L1M3", "L1M4", "L1M5", "L1M6", "L1M7", "L1D1", "L1D2", "L1D3", "L1M1" }, objDevices.Select(objDevice => objDevice.Label));
 
         IODevice objLobby = objDevices[6];

@@ -21,7 +21,7 @@ public class HandWrittenEquationTests : SimulatorWindowTest
 
     private static IODevice Device(string strLabel)
     {
-        return new CLinkedIPOPDevices().GetI0Information(1, 0, 0, 1).Single(objDevice => objDevice.Label == strLabel);
+        return new CLinkedIPOPDevices().GetIOInformation(1, 0, 0, 1).Single(objDevice => objDevice.Label == strLabel);
     }
 
     [Fact]

@@ -95,7 +95,7 @@ namespace Verifire_Simulator
 					foreach (LoopInfo objLoop in objLinkedIPOPDevices.ReadLoopInformation(objPanel.NodeID, objPanel.NetWorkID, objPanel.PortID))
 					{
 						TreeNode objLoopNode = objPanelNode.Nodes.Add(objLoop.LoopLabel);
-						foreach (IODevice objIODevice in objLinkedIPOPDevices.GetI0Information(objPanel.NodeID, objPanel.NetWorkID, objPanel.PortID, objLoop.LoopNumber))
+						foreach (IODevice objIODevice in objLinkedIPOPDevices.GetIOInformation(objPanel.NodeID, objPanel.NetWorkID, objPanel.PortID, objLoop.LoopNumber))
 						{
 							TreeNode objDeviceNode = objLoopNode.Nodes.Add("N" + objIODevice.NodeID + objIODevice.Label + "(" + objIODevice.CustomeLabel + ")");
 							objDeviceNode.Tag = objIODevice;
