@@ -1,4 +1,4 @@
 using Xunit;
 
-// CDALOperator, Shared and DALNONOException keep static state, so tests run one at a time.
+// CDALOperator, Shared and ExceptionStack keep static state, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

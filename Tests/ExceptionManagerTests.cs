@@ -7,7 +7,7 @@ public class ExceptionManagerTests
     [Fact]
     public void ErrorStackKeepsEveryEntryWithItsDescriptionSourceAndDetails()
     {
-        DALNONOException objException = new DALNONOException();
+        ExceptionStack objException = new ExceptionStack();
         objException.ClearErrStack();
 
         objException.AddException("2001", "Login", "user refused");
@@ -27,7 +27,7 @@ public class ExceptionManagerTests
     [Fact]
     public void GetExceptionsReadsTheTextOfAKnownCodeAndMinusOneForAnUnknownOne()
     {
-        DALNONOException objException = new DALNONOException();
+        ExceptionStack objException = new ExceptionStack();
         Assert.Equal("Database not connected", objException.GetExceptions("1001", "test"));
         Assert.Equal("Access violation", objException.GetExceptions("2005", "test"));
         Assert.Equal("-1", objException.GetExceptions("9999", "test"));

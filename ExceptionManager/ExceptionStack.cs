@@ -20,7 +20,7 @@ namespace ExceptionManager
 	/// 2005= Access violation
 	/// So except fot the last user exception logged, all others exceptions are part of ErrStack. one can also retrieve all user exceptions that occurred using ErrStack.
 	/// </summary>
-	public class DALNONOException
+	public class ExceptionStack
 	{
 		private const char colSeperator = 'Å';
 		/// <summary>
@@ -28,7 +28,7 @@ namespace ExceptionManager
 		/// </summary>
 		private static ArrayList arrErrStack = new ArrayList();
 		public static string currException;
-	    public DALNONOException()
+	    public ExceptionStack()
 		{
 		}
 		public string LastException
