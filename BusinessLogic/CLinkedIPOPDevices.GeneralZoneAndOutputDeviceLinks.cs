@@ -200,7 +200,7 @@ namespace BusinessLogic
 		{
 			try
 			{
-				System.Collections.ArrayList ArrTroubZonesForOPDev=new System.Collections.ArrayList();
+				System.Collections.ArrayList ArrUpdatedOPDevices=new System.Collections.ArrayList();
 
 				// The input list is copied into an array and only read, never changed. The output
 				// is always a new list with one entry for each input device, in the same order.
@@ -249,7 +249,7 @@ namespace BusinessLogic
 						objTempOPDevice.TroubleZonesList=objOPDevice.TroubleZonesList;
 						objTempOPDevice.multiple=objOPDevice.multiple;
 
-						ArrTroubZonesForOPDev.Add(objTempOPDevice);
+						ArrUpdatedOPDevices.Add(objTempOPDevice);
 
 					}
 					else//Set logiczones and trouble zones from Hashtable.
@@ -275,11 +275,11 @@ namespace BusinessLogic
 						// because the same device can sit at a different position in each list.
 						objTempOPDevice.multiple=objArrOPDevice[intIndex].multiple;
 
-						ArrTroubZonesForOPDev.Add(objTempOPDevice);
+						ArrUpdatedOPDevices.Add(objTempOPDevice);
 
 					}//Set logiczones and trouble zones from Hashtable.
 				}
-				return ArrTroubZonesForOPDev;
+				return ArrUpdatedOPDevices;
 			}
 			catch(Exception objException)
 			{
@@ -298,7 +298,7 @@ namespace BusinessLogic
 		{		
 			try
 			{
-				System.Collections.ArrayList ArrTroubZonesForOPDev=new System.Collections.ArrayList();
+				System.Collections.ArrayList ArrUpdatedOPDevices=new System.Collections.ArrayList();
 
 				OPDevice[] objArrOPDevice=new OPDevice[objOPDevicesList.Count];
 				objOPDevicesList.CopyTo(objArrOPDevice);
@@ -336,7 +336,7 @@ namespace BusinessLogic
 						objTempOPDevice.PortID=objOPDevice.PortID;
 						objTempOPDevice.TroubleZonesList=objOPDevice.TroubleZonesList;
 
-						ArrTroubZonesForOPDev.Add(objTempOPDevice);
+						ArrUpdatedOPDevices.Add(objTempOPDevice);
 
 					}
 					else//Set logiczones and trouble zones from Hashtable.
@@ -359,11 +359,11 @@ namespace BusinessLogic
 						objTempOPDevice.PortID=objOPDevice.PortID;
 						objTempOPDevice.TroubleZonesList=objOPDevice.TroubleZonesList;
 
-						ArrTroubZonesForOPDev.Add(objTempOPDevice);
+						ArrUpdatedOPDevices.Add(objTempOPDevice);
 
 					}//Set logiczones and trouble zones from Hashtable.
 				}
-				return ArrTroubZonesForOPDev;
+				return ArrUpdatedOPDevices;
 			}
 			catch(Exception objException)
 			{
@@ -592,11 +592,9 @@ namespace BusinessLogic
 			System.Data.IDataReader objDR=null;
 			try
 			{
-				// Despite its name, intOpNumber holds the logic zone number here. It is used only
-				// for the check that skips self-references.
-				int intOpNumber=TempLOLogicZone.LZNumber;
+				int intLZNumber=TempLOLogicZone.LZNumber;
 				LOLogicZone objLOLogicZone;
-				System.Collections.ArrayList ObjArrLogicZonesForOPDev=new System.Collections.ArrayList();
+				System.Collections.ArrayList ObjArrLogicZonesForLZ=new System.Collections.ArrayList();
 				int intNodeID = TempLOLogicZone.NodeID;
 				int intNetworkID = TempLOLogicZone.NetWorkID;
 				int intPortID = TempLOLogicZone.PortID;
@@ -622,7 +620,7 @@ namespace BusinessLogic
 						// An equation that names its own zone is skipped, and so is a zone whose
 						// nesting is already being expanded further up the walk, so zones that name
 						// each other do not recurse without end.
-						if(intOpNumber!=objLOLogicZone.intLZNumber && !objZonesInWalk.Contains("ZL" + objLOLogicZone.intLZNumber))
+						if(intLZNumber!=objLOLogicZone.intLZNumber && !objZonesInWalk.Contains("ZL" + objLOLogicZone.intLZNumber))
 						{
 							objLOLogicZone.LZLabel="ZL" + objDR["LogicZone"].ToString();
 							objLOLogicZone.LogicEquation=objDR["LogicEquation"].ToString();
@@ -631,16 +629,16 @@ namespace BusinessLogic
 							objLOLogicZone.PortID=int.Parse(objDR["PortID"].ToString());
 							objLOLogicZone.LogicEqComment=objDR["Comment"].ToString();
 							objLOLogicZone.multiple=intMultiple;
-							ObjArrLogicZonesForOPDev.Add(objLOLogicZone);
+							ObjArrLogicZonesForLZ.Add(objLOLogicZone);
 							intMultiple++;
 						}
 					}
 				}
 				objDR.Close();
 				objZonesInWalk.Add(strLZLabel);
-				ObjArrLogicZonesForOPDev=UpdateLogicZonesForLogicZones(ObjArrLogicZonesForOPDev); 
+				ObjArrLogicZonesForLZ=UpdateLogicZonesForLogicZones(ObjArrLogicZonesForLZ); 
 				objZonesInWalk.Remove(strLZLabel);
-				return UpdateOPDevices(ObjArrLogicZonesForOPDev);
+				return UpdateOPDevices(ObjArrLogicZonesForLZ);
 			}
 			catch(Exception objException)
 			{
@@ -687,11 +685,9 @@ namespace BusinessLogic
 			System.Data.IDataReader objDR=null;
 			try
 			{
-				// Despite its name, intOpNumber holds the trouble zone number here. It is used
-				// only for the check that skips self-references.
-				int intOpNumber=TempLOTroubleZone.TZNumber;
+				int intTZNumber=TempLOTroubleZone.TZNumber;
 				LOTroubleZone objLOTroubleZone;
-				System.Collections.ArrayList ObjArrTroubleZonesForOPDev=new System.Collections.ArrayList();
+				System.Collections.ArrayList ObjArrTroubleZonesForTZ=new System.Collections.ArrayList();
 				int intNodeID = TempLOTroubleZone.NodeID;
 				int intNetworkID = TempLOTroubleZone.NetWorkID;
 				int intPortID = TempLOTroubleZone.PortID;
@@ -715,7 +711,7 @@ namespace BusinessLogic
 						// A trouble equation that refers to its own trouble zone is skipped, so a
 						// zone does not list itself as its own child, and so is a zone whose
 						// nesting is already being expanded further up the walk.
-						if(intOpNumber!=objLOTroubleZone.intTZNumber && !objZonesInWalk.Contains("ZT" + objLOTroubleZone.intTZNumber))
+						if(intTZNumber!=objLOTroubleZone.intTZNumber && !objZonesInWalk.Contains("ZT" + objLOTroubleZone.intTZNumber))
 						{
 							objLOTroubleZone.TZLabel="ZT" + objDR["TroubleZone"].ToString();
 							objLOTroubleZone.TroubleEquation=objDR["TroubleEquation"].ToString();
@@ -723,15 +719,15 @@ namespace BusinessLogic
 							objLOTroubleZone.NetWorkID=int.Parse(objDR["NetworkID"].ToString());
 							objLOTroubleZone.PortID=int.Parse(objDR["PortID"].ToString());
 							objLOTroubleZone.TroubleEqComment=objDR["Comment"].ToString();
-							ObjArrTroubleZonesForOPDev.Add(objLOTroubleZone);
+							ObjArrTroubleZonesForTZ.Add(objLOTroubleZone);
 						}
 					}
 				}
 				objDR.Close();
 				objZonesInWalk.Add(strTZLabel);
-				ObjArrTroubleZonesForOPDev=UpdateTroubleZonesForTroubleZones(ObjArrTroubleZonesForOPDev); 
+				ObjArrTroubleZonesForTZ=UpdateTroubleZonesForTroubleZones(ObjArrTroubleZonesForTZ); 
 				objZonesInWalk.Remove(strTZLabel);
-				return UpdateOPDevicesForTroubleZones(ObjArrTroubleZonesForOPDev); 
+				return UpdateOPDevicesForTroubleZones(ObjArrTroubleZonesForTZ); 
 			}
 			catch(Exception objException)
 			{

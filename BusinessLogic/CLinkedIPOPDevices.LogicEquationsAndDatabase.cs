@@ -67,7 +67,7 @@ namespace BusinessLogic
         /// This matches any non-input entry with the same number, so the loop array passed in
         /// should be for the device's own loop.
         /// </summary>
-        private void UpdateDeviceLabelsForControlModules(ref OPDevice objIPDevice, int deviceNumber, IODevice[] tempIODeviceArray)
+        private void UpdateDeviceLabelsForControlModules(ref OPDevice objOPDevice, int deviceNumber, IODevice[] tempIODeviceArray)
         {
             for (int i = 0; i < tempIODeviceArray.Length; i++)
             {
@@ -75,8 +75,8 @@ namespace BusinessLogic
                 {
                     if (deviceNumber == tempIODeviceArray[i].IDeviceNumber)
                     {
-                        objIPDevice.CustomLabel = tempIODeviceArray[i].CustomeLabel;
-                        objIPDevice.ExtLabel = tempIODeviceArray[i].ExtendedDefLabel;
+                        objOPDevice.CustomLabel = tempIODeviceArray[i].CustomeLabel;
+                        objOPDevice.ExtLabel = tempIODeviceArray[i].ExtendedDefLabel;
                     }
                 }
             }

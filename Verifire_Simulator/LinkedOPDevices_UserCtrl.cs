@@ -1457,7 +1457,7 @@ namespace Verifire_Simulator
 			try
 			{
 				//Find the node with the same text in the treeview.
-				TreeNode objSelectedNode = FindNameInTreeViewTEMP(IOTreeView,objTreeNode.Text);
+				TreeNode objSelectedNode = FindNodeByText(IOTreeView,objTreeNode.Text);
 				ArrayList arlist = new System.Collections.ArrayList();
 
 				//Collect all the childnodes, or only the first five of them.
@@ -1490,7 +1490,7 @@ namespace Verifire_Simulator
 		}
 
 		//This is a helper function for the above function.
-		private TreeNode FindNameInTreeViewTEMP(TreeNode node, string name)
+		private TreeNode FindNodeByText(TreeNode node, string name)
 		{
 			try
 			{
@@ -1505,7 +1505,7 @@ namespace Verifire_Simulator
 
 				for(int i=0; i < node.Nodes.Count; i++)
 				{
-					TreeNode foundNode = FindNameInTreeViewTEMP(node.Nodes[i], name);
+					TreeNode foundNode = FindNodeByText(node.Nodes[i], name);
 					if(foundNode != null)
 						return foundNode;
 				}
@@ -1519,7 +1519,7 @@ namespace Verifire_Simulator
 		}
 
 		//This is a helper function for the above function.
-		private TreeNode FindNameInTreeViewTEMP(TreeView treeView, string name)
+		private TreeNode FindNodeByText(TreeView treeView, string name)
 		{
 			try
 			{
@@ -1528,7 +1528,7 @@ namespace Verifire_Simulator
 
 				for(int i=0; i < treeView.Nodes.Count; i++)
 				{
-					TreeNode foundNode = FindNameInTreeViewTEMP(treeView.Nodes[i], name);
+					TreeNode foundNode = FindNodeByText(treeView.Nodes[i], name);
 					if(foundNode != null)
 						return foundNode;
 				}
