@@ -237,9 +237,7 @@ namespace BusinessLogic
 						objTempOPDevice.CustomLabel=objOPDevice.CustomLabel;
 						objTempOPDevice.ExtLabel=objOPDevice.ExtLabel;
 
-						System.Collections.ArrayList arLogicZonesList=new System.Collections.ArrayList();
-						arLogicZonesList=objOPDevice.LogicZonesList;
-						objTempOPDevice.LogicZonesList=arLogicZonesList;
+						objTempOPDevice.LogicZonesList=objOPDevice.LogicZonesList;
 						objTempOPDevice.NetWorkID=objOPDevice.NetWorkID;
 						objTempOPDevice.NodeID=objOPDevice.NodeID;
 						objTempOPDevice.NodeTypeID=objOPDevice.NodeTypeID;
@@ -381,7 +379,6 @@ namespace BusinessLogic
 			System.Data.IDataReader objDR=null;
 			try
 			{
-				int intOpNumber=objOPDevice.OPNumber;
 				LOLogicZone objLOLogicZone;
 				System.Collections.ArrayList ObjArrLogicZonesForOPDev=new System.Collections.ArrayList();
 				int intNodeID = objOPDevice.NodeID;
@@ -445,7 +442,6 @@ namespace BusinessLogic
 			System.Data.IDataReader objDR=null;
 			try
 			{
-				int intOpNumber=objOPDevice.OPNumber;
 				LOLogicZone objLOLZ;
 				System.Collections.ArrayList ObjArrLogicZonesForOPDev=new System.Collections.ArrayList();
 				int intNodeID = objOPDevice.NodeID;
@@ -506,7 +502,6 @@ namespace BusinessLogic
 			
 			try
 			{
-				int intOpNumber=objOPDevice.OPNumber;
 				LOTroubleZone objLOTroubleZone;
 				
 				System.Collections.ArrayList ObjArrTroubleZonesForOPDev=new System.Collections.ArrayList();

@@ -134,7 +134,6 @@ namespace BusinessLogic
 		{
 			try
 			{
-				bool blnFindSpOrFunction = false;
 				ArrayList unquieGenZoneList = new ArrayList();
 				LIGeneralZones[] arrayUnquieGenZones = new LIGeneralZones[GeneralZoneList.Count];
 				GeneralZoneList.CopyTo(arrayUnquieGenZones);
@@ -249,7 +248,6 @@ namespace BusinessLogic
 			IDataReader objDataReader=null;
 			try
 			{
-				int intGeneralZoneAddress = objGeneralZOne.GZNumber;
 				Hashtable htbIPDeviceLabel = new Hashtable();
 				ArrayList ipDevicesForGenZones = new ArrayList();
 				int intNodeID = objGeneralZOne.NodeID;

@@ -745,7 +745,6 @@ namespace BusinessLogic
         {
             try
             {
-                ArrayList arraylist = new ArrayList();
                 if (!strTmpExprn.Trim().Equals(String.Empty))
                 {
                     string[] strArr = strTmpExprn.Split(new char[] { ',' });

@@ -120,7 +120,6 @@ namespace BusinessLogic
             {
                 LOLogicZone objLogicZone;
                 ArrayList LogicZoneList = new ArrayList();
-                int SPLFZoneNumber = objSPLFuncZone.SPLFZNumber;
                 int nodeid = objSPLFuncZone.NodeID;
                 int networkid = objSPLFuncZone.NetWorkID;
                 int portid = objSPLFuncZone.PortID;

@@ -823,7 +823,6 @@ namespace BusinessLogic
 
 			try
 			{
-				int					     intGenClaZoneNumber	= objGeneralZone.GZNumber;
 				LOLogicZone			     objSplZone;
 				ArrayList			     objLogicZNlist			= new ArrayList();
 				int					     intNode				= objGeneralZone.NodeID;

@@ -186,7 +186,6 @@ namespace ExceptionManager
 			}
 			catch(Exception e)
 			{
-				ResourceManager rmLanguages = null;
 				strMessage = e.Message + e.StackTrace;
 			}
 
