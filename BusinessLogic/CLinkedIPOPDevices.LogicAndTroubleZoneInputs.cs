@@ -26,9 +26,9 @@ namespace BusinessLogic
 				int intZONENo = objLogicZOne.LZNum;
 				ArrayList IPDeviceList = new ArrayList();
 				
-				int nodeID = ((Panel)objLogicZOne).NodeID;
-				int networkID = ((Panel)objLogicZOne).NetWorkID;
-				int portID = ((Panel)objLogicZOne).PortID;
+				int nodeID = objLogicZOne.NodeID;
+				int networkID = objLogicZOne.NetWorkID;
+				int portID = objLogicZOne.PortID;
 
 				string strEquation = "";
 				string strComment = "";
@@ -98,9 +98,9 @@ namespace BusinessLogic
 				int intZONENo = objLogicZOne.LZNum;
 				ArrayList IPDeviceList = new ArrayList();
 				
-				int nodeID = ((Panel)objLogicZOne).NodeID;
-				int networkID = ((Panel)objLogicZOne).NetWorkID;
-				int portID = ((Panel)objLogicZOne).PortID;
+				int nodeID = objLogicZOne.NodeID;
+				int networkID = objLogicZOne.NetWorkID;
+				int portID = objLogicZOne.PortID;
 
 				string strEquation = "";
 				string strComment = "";
@@ -202,9 +202,9 @@ namespace BusinessLogic
 				int intZONENo = objTroubleZOne.TZNum ;
 				ArrayList IPDeviceList = new ArrayList();
 				
-				int nodeID = ((Panel)objTroubleZOne).NodeID;
-				int networkID = ((Panel)objTroubleZOne).NetWorkID;
-				int portID = ((Panel)objTroubleZOne).PortID;
+				int nodeID = objTroubleZOne.NodeID;
+				int networkID = objTroubleZOne.NetWorkID;
+				int portID = objTroubleZOne.PortID;
 
 				string strEquation = "";
 				string strComment = "";
@@ -247,9 +247,9 @@ namespace BusinessLogic
 				int intZONENo = objLogicZOne.LZNum;
 				System.Collections.ArrayList GenZoneList = new ArrayList();
 
-				int nodeID = ((Panel)objLogicZOne).NodeID;
-				int networkID = ((Panel)objLogicZOne).NetWorkID;
-				int portID = ((Panel)objLogicZOne).PortID;
+				int nodeID = objLogicZOne.NodeID;
+				int networkID = objLogicZOne.NetWorkID;
+				int portID = objLogicZOne.PortID;
 
 				string strEquation = "";
 				
@@ -377,9 +377,9 @@ namespace BusinessLogic
 				int intZONENo = objLogicZOne.LZNum;
 				System.Collections.ArrayList SplFuncZoneList = new ArrayList();
 
-				int nodeID = ((Panel)objLogicZOne).NodeID;
-				int networkID = ((Panel)objLogicZOne).NetWorkID;
-				int portID = ((Panel)objLogicZOne).PortID;
+				int nodeID = objLogicZOne.NodeID;
+				int networkID = objLogicZOne.NetWorkID;
+				int portID = objLogicZOne.PortID;
 				
 				string strEquation = "";
 				
@@ -434,9 +434,9 @@ namespace BusinessLogic
 				int intZONENo = objLogicZOne.LZNum;
 				System.Collections.ArrayList LogicZoneList = new ArrayList();
 
-				int nodeID = ((Panel)objLogicZOne).NodeID;
-				int networkID = ((Panel)objLogicZOne).NetWorkID;
-				int portID = ((Panel)objLogicZOne).PortID;
+				int nodeID = objLogicZOne.NodeID;
+				int networkID = objLogicZOne.NetWorkID;
+				int portID = objLogicZOne.PortID;
 
 				string strEquation = "";
 				
@@ -538,9 +538,9 @@ namespace BusinessLogic
 				int LZNum = objLogicZOne.LZNum;
 				System.Collections.ArrayList OPDeviceList = new ArrayList();
 				
-				int nodeID = ((Panel)objLogicZOne).NodeID;
-				int networkID = ((Panel)objLogicZOne).NetWorkID;
-				int portID = ((Panel)objLogicZOne).PortID;
+				int nodeID = objLogicZOne.NodeID;
+				int networkID = objLogicZOne.NetWorkID;
+				int portID = objLogicZOne.PortID;
 
 				// loop is copied from intLoop but not used in the query, so output devices are
 				// found from the equation alone.
@@ -697,9 +697,9 @@ namespace BusinessLogic
 				int intZONENo = objTroubleZOne.TZNum;
 				ArrayList IPDeviceList = new ArrayList();
 				
-				int nodeID = ((Panel)objTroubleZOne).NodeID;
-				int networkID = ((Panel)objTroubleZOne).NetWorkID;
-				int portID = ((Panel)objTroubleZOne).PortID;
+				int nodeID = objTroubleZOne.NodeID;
+				int networkID = objTroubleZOne.NetWorkID;
+				int portID = objTroubleZOne.PortID;
 
 				string strEquation = "";
 				
@@ -752,9 +752,9 @@ namespace BusinessLogic
 				int intZONENo = objTroubleZOne.TZNum;
 				System.Collections.ArrayList GenZoneList = new ArrayList();
 
-				int nodeID = ((Panel)objTroubleZOne).NodeID;
-				int networkID = ((Panel)objTroubleZOne).NetWorkID;
-				int portID = ((Panel)objTroubleZOne).PortID;
+				int nodeID = objTroubleZOne.NodeID;
+				int networkID = objTroubleZOne.NetWorkID;
+				int portID = objTroubleZOne.PortID;
 
 				string strEquation = "";
 				
@@ -801,9 +801,9 @@ namespace BusinessLogic
 				int intZONENo = objTroubleZOne.TZNum;
 				System.Collections.ArrayList SplFuncZoneList = new ArrayList();
 
-				int nodeID = ((Panel)objTroubleZOne).NodeID;
-				int networkID = ((Panel)objTroubleZOne).NetWorkID;
-				int portID = ((Panel)objTroubleZOne).PortID;
+				int nodeID = objTroubleZOne.NodeID;
+				int networkID = objTroubleZOne.NetWorkID;
+				int portID = objTroubleZOne.PortID;
 				
 				string strEquation = "";
 				
@@ -848,9 +848,9 @@ namespace BusinessLogic
 				int intTZONENo = objTroubleZOne.TZNum;
 				ArrayList TroubleZoneList = new ArrayList();
 
-				int nodeID = ((Panel)objTroubleZOne).NodeID;
-				int networkID = ((Panel)objTroubleZOne).NetWorkID;
-				int portID = ((Panel)objTroubleZOne).PortID;
+				int nodeID = objTroubleZOne.NodeID;
+				int networkID = objTroubleZOne.NetWorkID;
+				int portID = objTroubleZOne.PortID;
 
 				string strEquation = "";
 				

@@ -47,9 +47,9 @@ namespace BusinessLogic
                     // before the sort, so after sorting they need not be in sequence. The numbers
                     // start at 1.
                     tempDevicesArray[i].multiple = i + 1;
-                    ((Globals.Panel)tempDevicesArray[i]).NodeID = intNodeID;
-                    ((Globals.Panel)tempDevicesArray[i]).NetWorkID = intNetworkID;
-                    ((Globals.Panel)tempDevicesArray[i]).PortID = intPortID;
+                    tempDevicesArray[i].NodeID = intNodeID;
+                    tempDevicesArray[i].NetWorkID = intNetworkID;
+                    tempDevicesArray[i].PortID = intPortID;
                     myArrICDevList.Add(tempDevicesArray[i]);
                 }
 
@@ -366,9 +366,9 @@ namespace BusinessLogic
                     for (int i = 0; i < tempDevicesArray.Length; i++)
                     {
                         tempDevicesArray[i].multiple = i + 1;
-                        ((Globals.Panel)tempDevicesArray[i]).NodeID = intNodeID;
-                        ((Globals.Panel)tempDevicesArray[i]).NetWorkID = intNetworkID;
-                        ((Globals.Panel)tempDevicesArray[i]).PortID = intPortID;
+                        tempDevicesArray[i].NodeID = intNodeID;
+                        tempDevicesArray[i].NetWorkID = intNetworkID;
+                        tempDevicesArray[i].PortID = intPortID;
                         // The custom label is made equal to the device label for these list
                         // entries.
                         tempDevicesArray[i].CustomLabel = tempDevicesArray[i].IPLabel;
@@ -412,9 +412,9 @@ namespace BusinessLogic
                     for (int i = 0; i < tempDevicesArray.Length; i++)
                     {
                         tempDevicesArray[i].multiple = i + 1;
-                        ((Globals.Panel)tempDevicesArray[i]).NodeID = intNodeID;
-                        ((Globals.Panel)tempDevicesArray[i]).NetWorkID = intNetworkID;
-                        ((Globals.Panel)tempDevicesArray[i]).PortID = intPortID;
+                        tempDevicesArray[i].NodeID = intNodeID;
+                        tempDevicesArray[i].NetWorkID = intNetworkID;
+                        tempDevicesArray[i].PortID = intPortID;
                         myArrICDevList.Add(tempDevicesArray[i]);
                     }
                 }

@@ -108,9 +108,7 @@ namespace Verifire_Simulator
                     // gives "N1L2M15(Lobby)".
                     if (objLinkedInputDevices.ExtLabel == "")
                     {
-                        // The casts require objIODevice to be both a Panel and a LoopInfo;
-                        // otherwise an InvalidCastException is thrown.
-                        RootNode = new TreeNode("N" + ((Panel)objIODevice).NodeID + "L" + ((LoopInfo)objIODevice).LoopNumber + "M" + objIODevice.IDeviceNumber + "(" + objLinkedInputDevices.CustLabel + ")");
+                        RootNode = new TreeNode("N" + objIODevice.NodeID + "L" + objIODevice.LoopNumber + "M" + objIODevice.IDeviceNumber + "(" + objLinkedInputDevices.CustLabel + ")");
                     }
                     else
                     {
@@ -121,11 +119,11 @@ namespace Verifire_Simulator
                         // extended labels are switched on globally.
                         if (Shared.IsShowExtendedLabel == true)
                         {
-                            RootNode = new TreeNode("N" + ((Panel)objIODevice).NodeID + "L" + ((LoopInfo)objIODevice).LoopNumber + "M" + objIODevice.IDeviceNumber + "(" + objLinkedInputDevices.CustLabel + ")" + "(" + objLinkedInputDevices.ExtLabel + ")");
+                            RootNode = new TreeNode("N" + objIODevice.NodeID + "L" + objIODevice.LoopNumber + "M" + objIODevice.IDeviceNumber + "(" + objLinkedInputDevices.CustLabel + ")" + "(" + objLinkedInputDevices.ExtLabel + ")");
                         }
                         else
                         {
-                            RootNode = new TreeNode("N" + ((Panel)objIODevice).NodeID + "L" + ((LoopInfo)objIODevice).LoopNumber + "M" + objIODevice.IDeviceNumber + "(" + objLinkedInputDevices.CustLabel + ")");
+                            RootNode = new TreeNode("N" + objIODevice.NodeID + "L" + objIODevice.LoopNumber + "M" + objIODevice.IDeviceNumber + "(" + objLinkedInputDevices.CustLabel + ")");
                         }
                     }
 
@@ -2632,7 +2630,7 @@ namespace Verifire_Simulator
                             // label.
                             if (MyObj[i].ExtLabel == "" || MyObj[i].ExtLabel == null)
                             {
-                                childNode = new TreeNode("N" + ((Panel)MyObj[i]).NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
+                                childNode = new TreeNode("N" + MyObj[i].NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
                             }
                             else
                             {
@@ -2641,11 +2639,11 @@ namespace Verifire_Simulator
                                 MyObj[i].ExtLabel = MyObj[i].ExtLabel.Trim();
                                 if (Shared.IsShowExtendedLabel == true)
                                 {
-                                    childNode = new TreeNode("N" + ((Panel)MyObj[i]).NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")" + "(" + MyObj[i].ExtLabel + ")");
+                                    childNode = new TreeNode("N" + MyObj[i].NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")" + "(" + MyObj[i].ExtLabel + ")");
                                 }
                                 else
                                 {
-                                    childNode = new TreeNode("N" + ((Panel)MyObj[i]).NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
+                                    childNode = new TreeNode("N" + MyObj[i].NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
                                 }
                             }
                             childNode.Tag = MyObj[i];
@@ -2732,7 +2730,7 @@ namespace Verifire_Simulator
                         {
                             if (MyObj[i].ExtLabel == "" || MyObj[i].ExtLabel == null)
                             {
-                                childNode = new TreeNode("N" + ((Panel)MyObj[i]).NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
+                                childNode = new TreeNode("N" + MyObj[i].NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
                             }
                             else
                             {
@@ -2740,11 +2738,11 @@ namespace Verifire_Simulator
 
                                 if (Shared.IsShowExtendedLabel == true)
                                 {
-                                    childNode = new TreeNode("N" + ((Panel)MyObj[i]).NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")" + "(" + MyObj[i].ExtLabel + ")");
+                                    childNode = new TreeNode("N" + MyObj[i].NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")" + "(" + MyObj[i].ExtLabel + ")");
                                 }
                                 else
                                 {
-                                    childNode = new TreeNode("N" + ((Panel)MyObj[i]).NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
+                                    childNode = new TreeNode("N" + MyObj[i].NodeID + MyObj[i].IPLabel + "(" + MyObj[i].CustomLabel + ")");
                                 }
                             }
                             childNode.Tag = MyObj[i];

@@ -92,13 +92,11 @@ namespace Verifire_Simulator
 							// The root caption is N<node>L<loop>, then M for an input module or D
 							// otherwise, then the device number and the custom label. For example,
 							// node 1, loop 2, device 3 and label Lobby give N1L2D3(Lobby).
-							// objIODevice must also cast to Globals.Panel and Globals.LoopInfo, or
-							// this throws InvalidCastException.
-							RootNode=new System.Windows.Forms.TreeNode("N"+((Globals.Panel)objIODevice).NodeID +"L"+((Globals.LoopInfo)objIODevice).LoopNumber +"M"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
+							RootNode=new System.Windows.Forms.TreeNode("N"+objIODevice.NodeID +"L"+objIODevice.LoopNumber +"M"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
 						}
 						else
 						{
-							RootNode=new System.Windows.Forms.TreeNode("N"+((Globals.Panel)objIODevice).NodeID +"L"+((Globals.LoopInfo)objIODevice).LoopNumber +"D"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
+							RootNode=new System.Windows.Forms.TreeNode("N"+objIODevice.NodeID +"L"+objIODevice.LoopNumber +"D"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
 						}
 					}
 					else
@@ -111,22 +109,22 @@ namespace Verifire_Simulator
 							{
 								// The extended label is appended as a second bracket only when
 								// IsShowExtendedLabel is on. For example: N1L2M3(Lobby)(East).
-								RootNode=new System.Windows.Forms.TreeNode("N"+((Globals.Panel)objIODevice).NodeID +"L"+((Globals.LoopInfo)objIODevice).LoopNumber +"M"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")("+objLinkedOPDevices.ExtLabel+")");
+								RootNode=new System.Windows.Forms.TreeNode("N"+objIODevice.NodeID +"L"+objIODevice.LoopNumber +"M"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")("+objLinkedOPDevices.ExtLabel+")");
 							}
 							else
 							{
-								RootNode=new System.Windows.Forms.TreeNode("N"+((Globals.Panel)objIODevice).NodeID +"L"+((Globals.LoopInfo)objIODevice).LoopNumber +"D"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")("+objLinkedOPDevices.ExtLabel+")");
+								RootNode=new System.Windows.Forms.TreeNode("N"+objIODevice.NodeID +"L"+objIODevice.LoopNumber +"D"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")("+objLinkedOPDevices.ExtLabel+")");
 							}
 						}
 						else
 						{
 							if(objIODevice.IsInputModule)
 							{
-								RootNode=new System.Windows.Forms.TreeNode("N"+((Globals.Panel)objIODevice).NodeID +"L"+((Globals.LoopInfo)objIODevice).LoopNumber +"M"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
+								RootNode=new System.Windows.Forms.TreeNode("N"+objIODevice.NodeID +"L"+objIODevice.LoopNumber +"M"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
 							}
 							else
 							{
-								RootNode=new System.Windows.Forms.TreeNode("N"+((Globals.Panel)objIODevice).NodeID +"L"+((Globals.LoopInfo)objIODevice).LoopNumber +"D"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
+								RootNode=new System.Windows.Forms.TreeNode("N"+objIODevice.NodeID +"L"+objIODevice.LoopNumber +"D"+objIODevice.IDeviceNumber+"("+objLinkedOPDevices.CustLabel+")");
 							}
 						}
 					}
@@ -355,9 +353,8 @@ namespace Verifire_Simulator
 							{	
 								// An output device caption is "N" plus NodeID plus OPLabel plus
 								// the custom label in brackets. For example, NodeID 2, OPLabel X
-								// and custom label Y give N2X(Y). The device must cast to
-								// Globals.Panel.
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								// and custom label Y give N2X(Y).
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 							}
@@ -366,14 +363,14 @@ namespace Verifire_Simulator
 								forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 								if (Globals.Shared.IsShowExtendedLabel)
 								{
-									objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+									objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 										+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 										+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 										+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 								}
 								else
 								{
-									objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+									objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 										+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 										+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 								}
@@ -611,7 +608,7 @@ namespace Verifire_Simulator
                         //check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
-							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 								+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 								+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 						}
@@ -622,14 +619,14 @@ namespace Verifire_Simulator
 							forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 							if (Globals.Shared.IsShowExtendedLabel)
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 									+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 							}
 							else
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 							}
@@ -696,7 +693,7 @@ namespace Verifire_Simulator
 						//check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
-							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 								+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 								+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 						}
@@ -705,14 +702,14 @@ namespace Verifire_Simulator
 							forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 							if (Globals.Shared.IsShowExtendedLabel)
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 									+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 							}
 							else
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 							}
@@ -780,7 +777,7 @@ namespace Verifire_Simulator
 						//check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
-							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 								+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 								+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 						}
@@ -789,14 +786,14 @@ namespace Verifire_Simulator
 							forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 							if (Globals.Shared.IsShowExtendedLabel)
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 									+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 							}
 							else
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 							}
@@ -859,7 +856,7 @@ namespace Verifire_Simulator
 						//check whether to show extended label or not.
 						if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 						{	
-							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+							objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 								+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 								+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 						}
@@ -868,14 +865,14 @@ namespace Verifire_Simulator
 							forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 							if (Globals.Shared.IsShowExtendedLabel)
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 									+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 							}
 							else
 							{
-								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 							}
@@ -1582,7 +1579,7 @@ namespace Verifire_Simulator
 									//check whether to show extended label or not.
 									if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 									{	
-										objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+										objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 											+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 											+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 									}
@@ -1591,14 +1588,14 @@ namespace Verifire_Simulator
 										forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 										if (Globals.Shared.IsShowExtendedLabel)
 										{
-											objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+											objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 												+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 												+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 												+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 										}
 										else
 										{
-											objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+											objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 												+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 												+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 										}
@@ -1641,7 +1638,7 @@ namespace Verifire_Simulator
 								//check whether to show extended label or not.
 								if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 								{	
-									objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+									objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 										+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 										+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 								}
@@ -1650,14 +1647,14 @@ namespace Verifire_Simulator
 									forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 									if (Globals.Shared.IsShowExtendedLabel)
 									{
-										objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+										objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 											+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 											+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 											+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 									}
 									else
 									{
-										objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+										objTreeNodeFroOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 											+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 											+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 									}
@@ -2422,7 +2419,7 @@ namespace Verifire_Simulator
 						{
 							if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 							{	
-								objOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 							}
@@ -2431,14 +2428,14 @@ namespace Verifire_Simulator
 								forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 								if (Globals.Shared.IsShowExtendedLabel)
 								{
-									objOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+									objOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 										+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 										+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 										+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 								}
 								else
 								{
-									objOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+									objOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 										+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 										+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 								}
@@ -2545,7 +2542,7 @@ namespace Verifire_Simulator
 						{
 							if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 							{	
-								objOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+								objOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 									+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 									+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 							}
@@ -2554,14 +2551,14 @@ namespace Verifire_Simulator
 								forOPDevicesCopyTo[oPDevicesIndex].ExtLabel = forOPDevicesCopyTo[oPDevicesIndex].ExtLabel.Trim();
 								if (Globals.Shared.IsShowExtendedLabel)
 								{
-									objOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+									objOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 										+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 										+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")"
 										+ "(" + forOPDevicesCopyTo[oPDevicesIndex].ExtLabel + ")");
 								}
 								else
 								{
-									objOPDev = new System.Windows.Forms.TreeNode("N"+((Globals.Panel)forOPDevicesCopyTo[oPDevicesIndex]).NodeID 
+									objOPDev = new System.Windows.Forms.TreeNode("N"+forOPDevicesCopyTo[oPDevicesIndex].NodeID 
 										+ forOPDevicesCopyTo[oPDevicesIndex].OPLabel
 										+"(" + forOPDevicesCopyTo[oPDevicesIndex].CustomLabel + ")");
 								}

@@ -35,7 +35,7 @@ namespace System.Data.OleDb
 			// SQLite returns whole numbers as Int64; Jet returns its Long Integer and COUNT values
 			// as Int32.
 			object objValue = Run(objCommand => objCommand.ExecuteScalar());
-			return objValue is long ? (object)(int)(long)objValue : objValue;
+			return objValue is long ? (int)(long)objValue : objValue;
 		}
 
 		public int ExecuteNonQuery()
