@@ -133,13 +133,13 @@ namespace Verifire_Simulator
 					{
 						// 69 is GenInputMod and 59 is GenDetector in img_treeview. These indexes
 						// depend on the order of the designer's ImageList keys.
-						RootNode.SelectedImageIndex=69;
-						RootNode.ImageIndex=69;
+						RootNode.SelectedImageIndex=(int)Images.IP_UM_Modules;
+						RootNode.ImageIndex=(int)Images.IP_UM_Modules;
 					}
 					else
 					{
-						RootNode.SelectedImageIndex=59;
-						RootNode.ImageIndex=59;
+						RootNode.SelectedImageIndex=(int)Images.GenDetector;
+						RootNode.ImageIndex=(int)Images.GenDetector;
 					}
 
 
@@ -231,8 +231,8 @@ namespace Verifire_Simulator
 					// paging methods read it back from here, so it must stay an ArrayList of
 					// LOGeneralZones.
 					objTreeNodeGenZones.Tag = objLinkedOPDevices.GeneralZonesList;
-					objTreeNodeGenZones.SelectedImageIndex=62;
-					objTreeNodeGenZones.ImageIndex=62;
+					objTreeNodeGenZones.SelectedImageIndex=(int)Images.PurposeZone;
+					objTreeNodeGenZones.ImageIndex=(int)Images.PurposeZone;
 
 					//sorting the general zones in ascending order
 					if (objLinkedOPDevices.GeneralZonesList.Count != 0)
@@ -264,8 +264,8 @@ namespace Verifire_Simulator
 						System.Windows.Forms.TreeNode objTreeNodeFroGenZone = new System.Windows.Forms.TreeNode(strTemp);
 						objTreeNodeFroGenZone.ToolTipText=forCopyTo[genZonesIndex].GZLabel;
 						objTreeNodeFroGenZone.Tag=forCopyTo[genZonesIndex];
-						objTreeNodeFroGenZone.SelectedImageIndex=62;
-						objTreeNodeFroGenZone.ImageIndex=62;
+						objTreeNodeFroGenZone.SelectedImageIndex=(int)Images.PurposeZone;
+						objTreeNodeFroGenZone.ImageIndex=(int)Images.PurposeZone;
 						// Under each general zone the branches are added in a fixed order: output
 						// devices, then logic zones, then trouble zones. A branch is added only
 						// when its list is non-empty.
@@ -298,8 +298,8 @@ namespace Verifire_Simulator
 					objTreeNodeRelZones = new System.Windows.Forms.TreeNode("Releasing Zones");
 					// Unlike the other section headers, this header keeps the default node font.
 					objTreeNodeRelZones.Tag = objLinkedOPDevices.ReleasingZonesList;
-					objTreeNodeRelZones.SelectedImageIndex=63;
-					objTreeNodeRelZones.ImageIndex=63;
+					objTreeNodeRelZones.SelectedImageIndex=(int)Images.ReleasingZone;
+					objTreeNodeRelZones.ImageIndex=(int)Images.ReleasingZone;
 
 					//sorting the releasing zones in ascending order
 					if (objLinkedOPDevices.ReleasingZonesList.Count != 0)
@@ -320,16 +320,16 @@ namespace Verifire_Simulator
 						forCopyTo[relZonesIndex].multiple = relZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forCopyTo[relZonesIndex].RZLabel);
 						objTreeNodeFroRelZone.Tag=forCopyTo[relZonesIndex];
-						objTreeNodeFroRelZone.SelectedImageIndex=63;
-						objTreeNodeFroRelZone.ImageIndex=63;
+						objTreeNodeFroRelZone.SelectedImageIndex=(int)Images.ReleasingZone;
+						objTreeNodeFroRelZone.ImageIndex=(int)Images.ReleasingZone;
                         
 						System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 						objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 						// Each releasing zone always gets an Output Devices header, even when its
 						// list is empty, in which case the header has no children.
 						objTreeNodeFroOPDevices.Tag=forCopyTo[relZonesIndex].OPDevicesList;
-						objTreeNodeFroOPDevices.SelectedImageIndex=60;
-						objTreeNodeFroOPDevices.ImageIndex=60;
+						objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+						objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 
 						//sorting all the OP Devices present in any of the Releasing Zones
 						if (forCopyTo[relZonesIndex].OPDevicesList.Count != 0)
@@ -379,8 +379,8 @@ namespace Verifire_Simulator
 							// The device object goes in Tag so paging can read its multiple and
 							// its logic and trouble lists later.
 							objTreeNodeFroOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-							objTreeNodeFroOPDev.SelectedImageIndex=60;
-							objTreeNodeFroOPDev.ImageIndex=60;
+							objTreeNodeFroOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+							objTreeNodeFroOPDev.ImageIndex=(int)Images.GenOutputMod;
 
 							//add the nodes to the output devices node
 							objTreeNodeFroOPDevices.Nodes.Add(objTreeNodeFroOPDev);
@@ -419,8 +419,8 @@ namespace Verifire_Simulator
 					// The header's Tag is the shared special function list that paging reads back
 					// later.
 					objTreeNodeSplFuncZones.Tag = objLinkedOPDevices.SplFuncZonesList;
-					objTreeNodeSplFuncZones.SelectedImageIndex=66;
-					objTreeNodeSplFuncZones.ImageIndex=66;
+					objTreeNodeSplFuncZones.SelectedImageIndex=(int)Images.SplFuncZone;
+					objTreeNodeSplFuncZones.ImageIndex=(int)Images.SplFuncZone;
 
 					//sorting the special functionzones in ascending order
 					if (objLinkedOPDevices.SplFuncZonesList.Count != 0)
@@ -441,8 +441,8 @@ namespace Verifire_Simulator
 						forCopyTo[splFuncZonesIndex].multiple = splFuncZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroSplFuncZone = new System.Windows.Forms.TreeNode(forCopyTo[splFuncZonesIndex].SPLFZLabel);
 						objTreeNodeFroSplFuncZone.Tag = forCopyTo[splFuncZonesIndex];
-						objTreeNodeFroSplFuncZone.SelectedImageIndex=66;
-						objTreeNodeFroSplFuncZone.ImageIndex=66;
+						objTreeNodeFroSplFuncZone.SelectedImageIndex=(int)Images.SplFuncZone;
+						objTreeNodeFroSplFuncZone.ImageIndex=(int)Images.SplFuncZone;
 						// A special function zone gets output devices and logic zones as children.
 						UpdateOPDevices(objTreeNodeFroSplFuncZone,forCopyTo[splFuncZonesIndex]);
 						UpdateLZonesForSplFuncZones(objTreeNodeFroSplFuncZone,forCopyTo[splFuncZonesIndex]);
@@ -475,8 +475,8 @@ namespace Verifire_Simulator
 					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					// Logic zones are shown in their stored order here. This list is not sorted.
 					objTreeNodeLogZones.Tag = objLinkedOPDevices.LogicZonesList;
-					objTreeNodeLogZones.SelectedImageIndex=64;
-					objTreeNodeLogZones.ImageIndex=64;
+					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
+					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
 
 					//Copy all the logic zone nodes to a temp treenodes
 					LOLogicZone[] forCopyTo = new LOLogicZone[objLinkedOPDevices.LogicZonesList.Count];
@@ -489,8 +489,8 @@ namespace Verifire_Simulator
 						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
-						objTreeNodeFroLogZone.SelectedImageIndex=64;
-						objTreeNodeFroLogZone.ImageIndex=64;
+						objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+						objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 						// The tooltip shows the equation on the first line and its comment on the
 						// second. This needs ShowNodeToolTips, which the designer turns on.
 						objTreeNodeFroLogZone.ToolTipText=forCopyTo[logZonesIndex].LogicEquation+"\n"+forCopyTo[logZonesIndex].LogicEqComment;
@@ -527,8 +527,8 @@ namespace Verifire_Simulator
 					// The header Tag is the trouble zone list in stored order, which BeforeExpand
 					// and FillTroubleZones read back.
 					objTreeNodeTroubleZones.Tag = objLinkedOPDevices.TroubleZonesList;
-					objTreeNodeTroubleZones.SelectedImageIndex=65;
-					objTreeNodeTroubleZones.ImageIndex=65;
+					objTreeNodeTroubleZones.SelectedImageIndex=(int)Images.TroubleZone;
+					objTreeNodeTroubleZones.ImageIndex=(int)Images.TroubleZone;
 
 					//Copy all the trouble zone nodes to a temp treenodes
 					LOTroubleZone[] forCopyTo = new LOTroubleZone[objLinkedOPDevices.TroubleZonesList.Count];
@@ -541,8 +541,8 @@ namespace Verifire_Simulator
 						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
-						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-						objTreeNodeFroTroubleZone.ImageIndex=65;
+						objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+						objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 						// The trouble equation and its comment share the tooltip, separated by a
 						// newline.
 						objTreeNodeFroTroubleZone.ToolTipText=forCopyTo[troubleZonesIndex].TroubleEquation+"\n"+forCopyTo[troubleZonesIndex].TroubleEqComment;
@@ -582,8 +582,8 @@ namespace Verifire_Simulator
 					// The header Tag holds this zone's own device list, so the Output Devices
 					// header under each zone pages through that zone's devices only.
 					objTreeNodeOPDevices.Tag = objGeneralZone.OPDevicesList;
-					objTreeNodeOPDevices.SelectedImageIndex=60;
-					objTreeNodeOPDevices.ImageIndex=60;
+					objTreeNodeOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+					objTreeNodeOPDevices.ImageIndex=(int)Images.GenOutputMod;
 
 
 					//sorting the OP Devices nodes in ascending order
@@ -633,8 +633,8 @@ namespace Verifire_Simulator
 						}
                         
 						objTreeNodeFroOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-						objTreeNodeFroOPDev.SelectedImageIndex=60;
-						objTreeNodeFroOPDev.ImageIndex=60;
+						objTreeNodeFroOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+						objTreeNodeFroOPDev.ImageIndex=(int)Images.GenOutputMod;
 
 						//Add the logic zone branch to the OP Device node
 						UpdateLZonesForOPDevices(objTreeNodeFroOPDev,forOPDevicesCopyTo[oPDevicesIndex]);
@@ -670,8 +670,8 @@ namespace Verifire_Simulator
 					//giving font to the op devices node
 					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeOPDevices.Tag = objSplFuncZone.OPDevicesList;
-					objTreeNodeOPDevices.SelectedImageIndex=60;
-					objTreeNodeOPDevices.ImageIndex=60;
+					objTreeNodeOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+					objTreeNodeOPDevices.ImageIndex=(int)Images.GenOutputMod;
 
 
 					//sorting the OP Devices nodes in ascending order
@@ -716,8 +716,8 @@ namespace Verifire_Simulator
 						}
 
 						objTreeNodeFroOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-						objTreeNodeFroOPDev.SelectedImageIndex=60;
-						objTreeNodeFroOPDev.ImageIndex=60;
+						objTreeNodeFroOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+						objTreeNodeFroOPDev.ImageIndex=(int)Images.GenOutputMod;
 
 						//Add the logic zone branch to the OP Device node
 						UpdateLZonesForOPDevices(objTreeNodeFroOPDev,forOPDevicesCopyTo[oPDevicesIndex]);
@@ -753,8 +753,8 @@ namespace Verifire_Simulator
 					//giving font to the op devices node
 					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeOPDevices.Tag = objLogicZone.OPDevicesList;
-					objTreeNodeOPDevices.SelectedImageIndex=60;
-					objTreeNodeOPDevices.ImageIndex=60;
+					objTreeNodeOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+					objTreeNodeOPDevices.ImageIndex=(int)Images.GenOutputMod;
 
 
 					//sorting the OP Devices nodes in ascending order
@@ -800,8 +800,8 @@ namespace Verifire_Simulator
 						}
                         
 						objTreeNodeFroOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-						objTreeNodeFroOPDev.SelectedImageIndex=60;
-						objTreeNodeFroOPDev.ImageIndex=60;
+						objTreeNodeFroOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+						objTreeNodeFroOPDev.ImageIndex=(int)Images.GenOutputMod;
 
 						//Add the logic zone branch to the OP Device node
 						UpdateLZonesForOPDevices(objTreeNodeFroOPDev,forOPDevicesCopyTo[oPDevicesIndex]);
@@ -839,8 +839,8 @@ namespace Verifire_Simulator
 					// This trouble-zone list of devices is used in its stored order. It is not
 					// sorted.
 					objTreeNodeOPDevices.Tag = objTroubleZone.OPDevicesList;
-					objTreeNodeOPDevices.SelectedImageIndex=60;
-					objTreeNodeOPDevices.ImageIndex=60;
+					objTreeNodeOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+					objTreeNodeOPDevices.ImageIndex=(int)Images.GenOutputMod;
 
 					//Copy all the OP Devices nodes to a temp treenodes
 					OPDevice[] forOPDevicesCopyTo = new OPDevice[objTroubleZone.OPDevicesList.Count];
@@ -879,8 +879,8 @@ namespace Verifire_Simulator
 						}
                         
 						objTreeNodeFroOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-						objTreeNodeFroOPDev.SelectedImageIndex=60;
-						objTreeNodeFroOPDev.ImageIndex=60;
+						objTreeNodeFroOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+						objTreeNodeFroOPDev.ImageIndex=(int)Images.GenOutputMod;
 
 						//Add the logic zone branch to the OP Device node
 						UpdateLZonesForOPDevices(objTreeNodeFroOPDev,forOPDevicesCopyTo[oPDevicesIndex]);
@@ -919,8 +919,8 @@ namespace Verifire_Simulator
 					//giving font to the logic zone node
 					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objGeneralZone.LogicZonesList;
-					objTreeNodeLogZones.SelectedImageIndex=64;
-					objTreeNodeLogZones.ImageIndex=64;
+					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
+					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
 
 					//Copy all the logic zone nodes to a temp treenodes
 					LOLogicZone[] forCopyTo = new LOLogicZone[objGeneralZone.LogicZonesList.Count];
@@ -933,8 +933,8 @@ namespace Verifire_Simulator
 						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
-						objTreeNodeFroLogZone.SelectedImageIndex=64;
-						objTreeNodeFroLogZone.ImageIndex=64;
+						objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+						objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 						objTreeNodeFroLogZone.ToolTipText=forCopyTo[logZonesIndex].LogicEquation+"\n"+forCopyTo[logZonesIndex].LogicEqComment;
 						// Logic zones under a general zone list their output devices but not their
 						// own nested logic zones.
@@ -967,8 +967,8 @@ namespace Verifire_Simulator
 					//giving font to the trouble zone node
 					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeTroubleZones.Tag = objGeneralZone.TroubleZonesList;
-					objTreeNodeTroubleZones.SelectedImageIndex=65;
-					objTreeNodeTroubleZones.ImageIndex=65;
+					objTreeNodeTroubleZones.SelectedImageIndex=(int)Images.TroubleZone;
+					objTreeNodeTroubleZones.ImageIndex=(int)Images.TroubleZone;
 
 					//Copy all the trouble zone nodes to a temp treenodes
 					LOTroubleZone[] forCopyTo = new LOTroubleZone[objGeneralZone.TroubleZonesList.Count];
@@ -981,8 +981,8 @@ namespace Verifire_Simulator
 						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
-						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-						objTreeNodeFroTroubleZone.ImageIndex=65;
+						objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+						objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 						objTreeNodeFroTroubleZone.ToolTipText=forCopyTo[troubleZonesIndex].TroubleEquation+"\n"+forCopyTo[troubleZonesIndex].TroubleEqComment;
 						// Trouble zones under a general zone list their output devices only.
 						UpdateOPDevices(objTreeNodeFroTroubleZone,forCopyTo[troubleZonesIndex]);
@@ -1014,8 +1014,8 @@ namespace Verifire_Simulator
 					//giving font to the logic zone node
 					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objOPDevice.LogicZonesList;
-					objTreeNodeLogZones.SelectedImageIndex=64;
-					objTreeNodeLogZones.ImageIndex=64;
+					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
+					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
 
 					//Copy all the logic zone nodes to a temp treenodes
 					LOLogicZone[] forCopyTo = new LOLogicZone[objOPDevice.LogicZonesList.Count];
@@ -1028,8 +1028,8 @@ namespace Verifire_Simulator
 						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
-						objTreeNodeFroLogZone.SelectedImageIndex=64;
-						objTreeNodeFroLogZone.ImageIndex=64;
+						objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+						objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 						objTreeNodeFroLogZone.ToolTipText=forCopyTo[logZonesIndex].LogicEquation+"\n"+forCopyTo[logZonesIndex].LogicEqComment;
 						// Each logic zone linked from an output device shows its own output
 						// devices, each of which may link further. How deep this goes depends on
@@ -1063,8 +1063,8 @@ namespace Verifire_Simulator
 					//giving font to the trouble zone node
 					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeTroubleZones.Tag = objOPDevice.TroubleZonesList;
-					objTreeNodeTroubleZones.SelectedImageIndex=65;
-					objTreeNodeTroubleZones.ImageIndex=65;
+					objTreeNodeTroubleZones.SelectedImageIndex=(int)Images.TroubleZone;
+					objTreeNodeTroubleZones.ImageIndex=(int)Images.TroubleZone;
 
 					//Copy all the trouble zone nodes to a temp treenodes
 					LOTroubleZone[] forCopyTo = new LOTroubleZone[objOPDevice.TroubleZonesList.Count];
@@ -1077,8 +1077,8 @@ namespace Verifire_Simulator
 						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
-						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-						objTreeNodeFroTroubleZone.ImageIndex=65;
+						objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+						objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 						objTreeNodeFroTroubleZone.ToolTipText=forCopyTo[troubleZonesIndex].TroubleEquation+"\n"+forCopyTo[troubleZonesIndex].TroubleEqComment;
 						UpdateOPDevices(objTreeNodeFroTroubleZone,forCopyTo[troubleZonesIndex]);
 						objTreeNodeTroubleZones.Nodes.Add(objTreeNodeFroTroubleZone);
@@ -1109,8 +1109,8 @@ namespace Verifire_Simulator
 					//giving font to the logic zone node
 					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objSPLFunctionZones.LogicZonesList;
-					objTreeNodeLogZones.SelectedImageIndex=64;
-					objTreeNodeLogZones.ImageIndex=64;
+					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
+					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
 
 					//sorting the Logic zones in ascending order
 					if (objSPLFunctionZones.LogicZonesList.Count != 0)
@@ -1131,8 +1131,8 @@ namespace Verifire_Simulator
 						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
-						objTreeNodeFroLogZone.SelectedImageIndex=64;
-						objTreeNodeFroLogZone.ImageIndex=64;
+						objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+						objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 						objTreeNodeFroLogZone.ToolTipText=forCopyTo[logZonesIndex].LogicEquation+"\n"+forCopyTo[logZonesIndex].LogicEqComment;
 						UpdateOPDevices(objTreeNodeFroLogZone,forCopyTo[logZonesIndex]);
 						objTreeNodeLogZones.Nodes.Add(objTreeNodeFroLogZone);
@@ -1168,8 +1168,8 @@ namespace Verifire_Simulator
 					//giving font to the logic zone node
 					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objLogicZone.LogicZonesList;
-					objTreeNodeLogZones.SelectedImageIndex=64;
-					objTreeNodeLogZones.ImageIndex=64;
+					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
+					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
 
 					//Copy all the logic zone nodes to a temp treenodes
 					LOLogicZone[] forCopyTo = new LOLogicZone[objLogicZone.LogicZonesList.Count];
@@ -1182,8 +1182,8 @@ namespace Verifire_Simulator
 						forCopyTo[logZonesIndex].multiple = logZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[logZonesIndex].LZLabel);
 						objTreeNodeFroLogZone.Tag=forCopyTo[logZonesIndex];
-						objTreeNodeFroLogZone.SelectedImageIndex=64;
-						objTreeNodeFroLogZone.ImageIndex=64;
+						objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+						objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 						objTreeNodeFroLogZone.ToolTipText=forCopyTo[logZonesIndex].LogicEquation+"\n"+forCopyTo[logZonesIndex].LogicEqComment;
 						// Nested logic zones show only their output devices, one level below the
 						// parent logic zone.
@@ -1216,8 +1216,8 @@ namespace Verifire_Simulator
 					//giving font to the trouble zone node
 					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 					objTreeNodeTroubleZones.Tag = objTroubleZone.TroubleZonesList;
-					objTreeNodeTroubleZones.SelectedImageIndex=65;
-					objTreeNodeTroubleZones.ImageIndex=65;
+					objTreeNodeTroubleZones.SelectedImageIndex=(int)Images.TroubleZone;
+					objTreeNodeTroubleZones.ImageIndex=(int)Images.TroubleZone;
 
 					//Copy all the trouble zone nodes to a temp treenodes
 					LOTroubleZone[] forCopyTo = new LOTroubleZone[objTroubleZone.TroubleZonesList.Count];
@@ -1230,8 +1230,8 @@ namespace Verifire_Simulator
 						forCopyTo[troubleZonesIndex].multiple = troubleZonesIndex + 1;
 						System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[troubleZonesIndex].TZLabel);
 						objTreeNodeFroTroubleZone.Tag = forCopyTo[troubleZonesIndex];
-						objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-						objTreeNodeFroTroubleZone.ImageIndex=65;
+						objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+						objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 						objTreeNodeFroTroubleZone.ToolTipText=forCopyTo[troubleZonesIndex].TroubleEquation+"\n"+forCopyTo[troubleZonesIndex].TroubleEqComment;
 						// Nested trouble zones show only their output devices, one level below the
 						// parent trouble zone.
@@ -1602,8 +1602,8 @@ namespace Verifire_Simulator
 									}
                         
 									objTreeNodeFroOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-									objTreeNodeFroOPDev.SelectedImageIndex=60;
-									objTreeNodeFroOPDev.ImageIndex=60;
+									objTreeNodeFroOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDev.ImageIndex=(int)Images.GenOutputMod;
 
 									//Add the logic zone branch to the OP Device node
 									UpdateLZonesForOPDevices(objTreeNodeFroOPDev,forOPDevicesCopyTo[oPDevicesIndex]);
@@ -1623,8 +1623,8 @@ namespace Verifire_Simulator
 								objnode.Nodes.Add((System.Windows.Forms.TreeNode)objNewData[index]);
 							}
 							System.Windows.Forms.TreeNode objTreeNodeFroMaxNode = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFroMaxNode.SelectedImageIndex = 67;
-							objTreeNodeFroMaxNode.ImageIndex = 67;
+							objTreeNodeFroMaxNode.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFroMaxNode.ImageIndex = (int)Images.Forward;
 							objTreeNodeFroMaxNode.ToolTipText = "Click show all to view all the nodes. Click show next 5 to see the next five nodes";
 
 							objnode.Nodes.Add(objTreeNodeFroMaxNode);
@@ -1661,8 +1661,8 @@ namespace Verifire_Simulator
 								}
                         
 								objTreeNodeFroOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroOPDev.SelectedImageIndex=60;
-								objTreeNodeFroOPDev.ImageIndex=60;
+								objTreeNodeFroOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+								objTreeNodeFroOPDev.ImageIndex=(int)Images.GenOutputMod;
 
 								//Add the logic zone branch to the OP Device node
 								UpdateLZonesForOPDevices(objTreeNodeFroOPDev,forOPDevicesCopyTo[oPDevicesIndex]);
@@ -1700,15 +1700,15 @@ namespace Verifire_Simulator
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].RZLabel);
 									objTreeNodeFroRelZone.Tag=forCopyTo[oPDevicesIndex];
-									objTreeNodeFroRelZone.SelectedImageIndex=63;
-									objTreeNodeFroRelZone.ImageIndex=63;
+									objTreeNodeFroRelZone.SelectedImageIndex=(int)Images.ReleasingZone;
+									objTreeNodeFroRelZone.ImageIndex=(int)Images.ReleasingZone;
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-										objTreeNodeFroOPDevices.SelectedImageIndex=60;
-										objTreeNodeFroOPDevices.ImageIndex=60;
+										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 										// The empty child exists only to give the node an expand
 										// glyph, so BeforeExpand fires for it. BeforeExpand
 										// replaces it with the real children from the Tag on first
@@ -1726,8 +1726,8 @@ namespace Verifire_Simulator
 								objnode.Nodes.Add((System.Windows.Forms.TreeNode)objNewData[index]);
 							}
 							System.Windows.Forms.TreeNode objTreeNodeFroMaxNode = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFroMaxNode.SelectedImageIndex = 67;
-							objTreeNodeFroMaxNode.ImageIndex = 67;
+							objTreeNodeFroMaxNode.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFroMaxNode.ImageIndex = (int)Images.Forward;
 							objTreeNodeFroMaxNode.ToolTipText = "Click show all to view all the nodes. Click show next 5 to see the next five nodes";
 
 							objnode.Nodes.Add(objTreeNodeFroMaxNode);
@@ -1738,15 +1738,15 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].RZLabel);
 								objTreeNodeFroRelZone.Tag=forCopyTo[oPDevicesIndex];
-								objTreeNodeFroRelZone.SelectedImageIndex=63;
-								objTreeNodeFroRelZone.ImageIndex=63;
+								objTreeNodeFroRelZone.SelectedImageIndex=(int)Images.ReleasingZone;
+								objTreeNodeFroRelZone.ImageIndex=(int)Images.ReleasingZone;
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 
 									objTreeNodeFroRelZone.Nodes.Add(objTreeNodeFroOPDevices);
@@ -1788,15 +1788,15 @@ namespace Verifire_Simulator
 									objTreeNodeFroGenZone = new System.Windows.Forms.TreeNode(strTemp);
 									objTreeNodeFroGenZone.ToolTipText=forCopyTo[oPDevicesIndex].GZLabel;
 									objTreeNodeFroGenZone.Tag=forCopyTo[oPDevicesIndex];
-									objTreeNodeFroGenZone.SelectedImageIndex=62;
-									objTreeNodeFroGenZone.ImageIndex=62;
+									objTreeNodeFroGenZone.SelectedImageIndex=(int)Images.PurposeZone;
+									objTreeNodeFroGenZone.ImageIndex=(int)Images.PurposeZone;
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-										objTreeNodeFroOPDevices.SelectedImageIndex=60;
-										objTreeNodeFroOPDevices.ImageIndex=60;
+										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 										// Each placeholder sub-header keeps the Tag list it will
 										// be filled from. The real nodes are built lazily by the
 										// header branches of BeforeExpand.
@@ -1809,8 +1809,8 @@ namespace Verifire_Simulator
 										System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 										objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
-										objTreeNodeFroLogZone.SelectedImageIndex=64;
-										objTreeNodeFroLogZone.ImageIndex=64;
+										objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+										objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 										objTreeNodeFroLogZone.Nodes.Add("");
 										objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroLogZone);
 									}
@@ -1820,8 +1820,8 @@ namespace Verifire_Simulator
 										System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
 										objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroTroubleZone.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
-										objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-										objTreeNodeFroTroubleZone.ImageIndex=65;
+										objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+										objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 										objTreeNodeFroTroubleZone.Nodes.Add("");
 										objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroTroubleZone);
 									}
@@ -1836,8 +1836,8 @@ namespace Verifire_Simulator
 								objnode.Nodes.Add((System.Windows.Forms.TreeNode)objNewData[index]);
 							}
 							System.Windows.Forms.TreeNode objTreeNodeFroMaxNode = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFroMaxNode.SelectedImageIndex = 67;
-							objTreeNodeFroMaxNode.ImageIndex = 67;
+							objTreeNodeFroMaxNode.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFroMaxNode.ImageIndex = (int)Images.Forward;
 							objTreeNodeFroMaxNode.ToolTipText = "Click show all to view all the nodes. Click show next 5 to see the next five nodes";
 
 							objnode.Nodes.Add(objTreeNodeFroMaxNode);
@@ -1854,15 +1854,15 @@ namespace Verifire_Simulator
 								objTreeNodeFroGenZone = new System.Windows.Forms.TreeNode(strTemp);
 								objTreeNodeFroGenZone.ToolTipText=forCopyTo[oPDevicesIndex].GZLabel;
 								objTreeNodeFroGenZone.Tag=forCopyTo[oPDevicesIndex];
-								objTreeNodeFroGenZone.SelectedImageIndex=62;
-								objTreeNodeFroGenZone.ImageIndex=62;
+								objTreeNodeFroGenZone.SelectedImageIndex=(int)Images.PurposeZone;
+								objTreeNodeFroGenZone.ImageIndex=(int)Images.PurposeZone;
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -1872,8 +1872,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone.SelectedImageIndex=64;
-									objTreeNodeFroLogZone.ImageIndex=64;
+									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroLogZone);
 								}
@@ -1883,8 +1883,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
 									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroTroubleZone.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
-									objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-									objTreeNodeFroTroubleZone.ImageIndex=65;
+									objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+									objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroTroubleZone);
 								}
@@ -1918,15 +1918,15 @@ namespace Verifire_Simulator
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroSplFuncZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].SPLFZLabel);
 									objTreeNodeFroSplFuncZone.Tag=forCopyTo[oPDevicesIndex];
-									objTreeNodeFroSplFuncZone.SelectedImageIndex=66;
-									objTreeNodeFroSplFuncZone.ImageIndex=66;
+									objTreeNodeFroSplFuncZone.SelectedImageIndex=(int)Images.SplFuncZone;
+									objTreeNodeFroSplFuncZone.ImageIndex=(int)Images.SplFuncZone;
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-										objTreeNodeFroOPDevices.SelectedImageIndex=60;
-										objTreeNodeFroOPDevices.ImageIndex=60;
+										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.Nodes.Add("");
 										objTreeNodeFroSplFuncZone.Nodes.Add(objTreeNodeFroOPDevices);
 									}
@@ -1936,8 +1936,8 @@ namespace Verifire_Simulator
 										System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 										objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
-										objTreeNodeFroLogZone.SelectedImageIndex=64;
-										objTreeNodeFroLogZone.ImageIndex=64;
+										objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+										objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 										objTreeNodeFroLogZone.Nodes.Add("");
 										objTreeNodeFroSplFuncZone.Nodes.Add(objTreeNodeFroLogZone);
 									}
@@ -1950,8 +1950,8 @@ namespace Verifire_Simulator
 								objnode.Nodes.Add((System.Windows.Forms.TreeNode)objNewData[index]);
 							}
 							System.Windows.Forms.TreeNode objTreeNodeFroMaxNode = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFroMaxNode.SelectedImageIndex = 67;
-							objTreeNodeFroMaxNode.ImageIndex = 67;
+							objTreeNodeFroMaxNode.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFroMaxNode.ImageIndex = (int)Images.Forward;
 							objTreeNodeFroMaxNode.ToolTipText = "Click show all to view all the nodes. Click show next 5 to see the next five nodes";
 
 							objnode.Nodes.Add(objTreeNodeFroMaxNode);
@@ -1962,15 +1962,15 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroSplFuncZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].SPLFZLabel);
 								objTreeNodeFroSplFuncZone.Tag=forCopyTo[oPDevicesIndex];
-								objTreeNodeFroSplFuncZone.SelectedImageIndex=66;
-								objTreeNodeFroSplFuncZone.ImageIndex=66;
+								objTreeNodeFroSplFuncZone.SelectedImageIndex=(int)Images.SplFuncZone;
+								objTreeNodeFroSplFuncZone.ImageIndex=(int)Images.SplFuncZone;
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroSplFuncZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -1980,8 +1980,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone.SelectedImageIndex=64;
-									objTreeNodeFroLogZone.ImageIndex=64;
+									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.Nodes.Add("");
 									objTreeNodeFroSplFuncZone.Nodes.Add(objTreeNodeFroLogZone);
 								}
@@ -2015,15 +2015,15 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].LZLabel);
 									objTreeNodeFroLogZone.ToolTipText=forCopyTo[oPDevicesIndex].LogicEquation+"\n"+forCopyTo[oPDevicesIndex].LogicEqComment;
 									objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex];
-									objTreeNodeFroLogZone.SelectedImageIndex=64;
-									objTreeNodeFroLogZone.ImageIndex=64;
+									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-										objTreeNodeFroOPDevices.SelectedImageIndex=60;
-										objTreeNodeFroOPDevices.ImageIndex=60;
+										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.Nodes.Add("");
 										objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroOPDevices);
 									}
@@ -2035,8 +2035,8 @@ namespace Verifire_Simulator
 										System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
 										objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroLogZone2.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
-										objTreeNodeFroLogZone2.SelectedImageIndex=64;
-										objTreeNodeFroLogZone2.ImageIndex=64;
+										objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
+										objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
 										objTreeNodeFroLogZone2.Nodes.Add("");
 										objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroLogZone2);
 									}
@@ -2049,8 +2049,8 @@ namespace Verifire_Simulator
 								objnode.Nodes.Add((System.Windows.Forms.TreeNode)objNewData[index]);
 							}
 							System.Windows.Forms.TreeNode objTreeNodeFroMaxNode = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFroMaxNode.SelectedImageIndex = 67;
-							objTreeNodeFroMaxNode.ImageIndex = 67;
+							objTreeNodeFroMaxNode.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFroMaxNode.ImageIndex = (int)Images.Forward;
 							objTreeNodeFroMaxNode.ToolTipText = "Click show all to view all the nodes. Click show next 5 to see the next five nodes";
 
 							objnode.Nodes.Add(objTreeNodeFroMaxNode);
@@ -2062,15 +2062,15 @@ namespace Verifire_Simulator
 								System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].LZLabel);
 								objTreeNodeFroLogZone.ToolTipText=forCopyTo[oPDevicesIndex].LogicEquation+"\n"+forCopyTo[oPDevicesIndex].LogicEqComment;
 								objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex];
-								objTreeNodeFroLogZone.SelectedImageIndex=64;
-								objTreeNodeFroLogZone.ImageIndex=64;
+								objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+								objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -2079,8 +2079,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone2.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone2.SelectedImageIndex=64;
-									objTreeNodeFroLogZone2.ImageIndex=64;
+									objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone2.Nodes.Add("");
 									objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroLogZone2);
 								}
@@ -2113,15 +2113,15 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].TZLabel);
 									objTreeNodeFroTroubleZone.ToolTipText=forCopyTo[oPDevicesIndex].TroubleEquation+"\n"+forCopyTo[oPDevicesIndex].TroubleEqComment;
 									objTreeNodeFroTroubleZone.Tag=forCopyTo[oPDevicesIndex];
-									objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-									objTreeNodeFroTroubleZone.ImageIndex=65;
+									objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+									objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-										objTreeNodeFroOPDevices.SelectedImageIndex=60;
-										objTreeNodeFroOPDevices.ImageIndex=60;
+										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.Nodes.Add("");
 										objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroOPDevices);
 									}
@@ -2130,8 +2130,8 @@ namespace Verifire_Simulator
 										System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
 										objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 										objTreeNodeFroTroubleZone2.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
-										objTreeNodeFroTroubleZone2.SelectedImageIndex=65;
-										objTreeNodeFroTroubleZone2.ImageIndex=65;
+										objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
+										objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
 										objTreeNodeFroTroubleZone2.Nodes.Add("");
 										objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroTroubleZone2);
 									}
@@ -2147,8 +2147,8 @@ namespace Verifire_Simulator
 							if(forCopyTo.Length > 5)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroMaxNode = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFroMaxNode.SelectedImageIndex = 67;
-								objTreeNodeFroMaxNode.ImageIndex = 67;
+								objTreeNodeFroMaxNode.SelectedImageIndex = (int)Images.Forward;
+								objTreeNodeFroMaxNode.ImageIndex = (int)Images.Forward;
 								objTreeNodeFroMaxNode.ToolTipText = "Click show all to view all the nodes. Click show next 5 to see the next five nodes";
 
 								objnode.Nodes.Add(objTreeNodeFroMaxNode);
@@ -2161,15 +2161,15 @@ namespace Verifire_Simulator
 								System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].TZLabel);
 								objTreeNodeFroTroubleZone.ToolTipText=forCopyTo[oPDevicesIndex].TroubleEquation+"\n"+forCopyTo[oPDevicesIndex].TroubleEqComment;
 								objTreeNodeFroTroubleZone.Tag=forCopyTo[oPDevicesIndex];
-								objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-								objTreeNodeFroTroubleZone.ImageIndex=65;
+								objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+								objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -2178,8 +2178,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
 									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroTroubleZone2.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
-									objTreeNodeFroTroubleZone2.SelectedImageIndex=65;
-									objTreeNodeFroTroubleZone2.ImageIndex=65;
+									objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
+									objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone2.Nodes.Add("");
 									objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroTroubleZone2);
 								}
@@ -2297,7 +2297,7 @@ namespace Verifire_Simulator
 				// Marker nodes share one text, so the direction is told apart only by image index:
 				// 67 (Forward.gif) pages ahead and 68 (Rewind.gif) pages back. Changing either
 				// index in the Fill* methods without changing it here breaks paging.
-				if(objSelectedNode.Text == ".. .. .. .." && objSelectedNode.SelectedImageIndex == 67)
+				if(objSelectedNode.Text == ".. .. .. .." && objSelectedNode.SelectedImageIndex == (int)Images.Forward)
 				{
 					// The marker's parent is the section header, and its Text picks which Fill*
 					// method runs. The header captions double as type keys, so renaming a caption
@@ -2332,7 +2332,7 @@ namespace Verifire_Simulator
 					}
 				}
 
-				if(objSelectedNode.Text == ".. .. .. .." && objSelectedNode.SelectedImageIndex == 68)
+				if(objSelectedNode.Text == ".. .. .. .." && objSelectedNode.SelectedImageIndex == (int)Images.Rewind)
 				{
 					System.Windows.Forms.TreeNode objNewParentNode = objSelectedNode.Parent;
 					if(objNewParentNode.Text == "Output Devices" )
@@ -2408,8 +2408,8 @@ namespace Verifire_Simulator
 						if(oPDevicesIndex == 0)
 						{
 							TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFr.SelectedImageIndex = 68;
-							objTreeNodeFr.ImageIndex = 68;
+							objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+							objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 							objSelectedNode.Nodes.Add(objTreeNodeFr);
 						}
 						// Items are picked by their multiple value, not by their position in the
@@ -2442,16 +2442,16 @@ namespace Verifire_Simulator
 							}
                         
 							objOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-							objOPDev.SelectedImageIndex=60;
-							objOPDev.ImageIndex=60;
+							objOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+							objOPDev.ImageIndex=(int)Images.GenOutputMod;
 					
 							if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 							{
 								System.Windows.Forms.TreeNode objLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 								objLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 								objLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-								objLogZone.SelectedImageIndex=64;
-								objLogZone.ImageIndex=64;
+								objLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+								objLogZone.ImageIndex=(int)Images.LogicEqnBld;
 								objLogZone.Nodes.Add("");
 								objOPDev.Nodes.Add(objLogZone);
 							}
@@ -2461,8 +2461,8 @@ namespace Verifire_Simulator
 								System.Windows.Forms.TreeNode objTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
 								objTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 								objTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
-								objTroubleZone.SelectedImageIndex=65;
-								objTroubleZone.ImageIndex=65;
+								objTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+								objTroubleZone.ImageIndex=(int)Images.TroubleZone;
 								objTroubleZone.Nodes.Add("");
 								objOPDev.Nodes.Add(objTroubleZone);
 							}
@@ -2483,8 +2483,8 @@ namespace Verifire_Simulator
 							if(Start+5 < forOPDevicesCopyTo.Length)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFr.SelectedImageIndex = 67;
-								objTreeNodeFr.ImageIndex = 67;
+								objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+								objTreeNodeFr.ImageIndex = (int)Images.Forward;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
 						}
@@ -2531,8 +2531,8 @@ namespace Verifire_Simulator
 							if(Start > 5)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFr.SelectedImageIndex = 68;
-								objTreeNodeFr.ImageIndex = 68;
+								objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+								objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
 						}
@@ -2565,16 +2565,16 @@ namespace Verifire_Simulator
 							}
                         
 							objOPDev.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-							objOPDev.SelectedImageIndex=60;
-							objOPDev.ImageIndex=60;
+							objOPDev.SelectedImageIndex=(int)Images.GenOutputMod;
+							objOPDev.ImageIndex=(int)Images.GenOutputMod;
 					
 							if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 							{
 								System.Windows.Forms.TreeNode objLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 								objLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 								objLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-								objLogZone.SelectedImageIndex=64;
-								objLogZone.ImageIndex=64;
+								objLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+								objLogZone.ImageIndex=(int)Images.LogicEqnBld;
 								objLogZone.Nodes.Add("");
 								objOPDev.Nodes.Add(objLogZone);
 							}
@@ -2584,8 +2584,8 @@ namespace Verifire_Simulator
 								System.Windows.Forms.TreeNode objTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
 								objTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 								objTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
-								objTroubleZone.SelectedImageIndex=65;
-								objTroubleZone.ImageIndex=65;
+								objTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+								objTroubleZone.ImageIndex=(int)Images.TroubleZone;
 								objTroubleZone.Nodes.Add("");
 								objOPDev.Nodes.Add(objTroubleZone);
 							}
@@ -2601,8 +2601,8 @@ namespace Verifire_Simulator
 					{
 						//Add the node at the end	
 						TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-						objTreeNodeFr.SelectedImageIndex = 67;
-						objTreeNodeFr.ImageIndex = 67;
+						objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+						objTreeNodeFr.ImageIndex = (int)Images.Forward;
 						objSelectedNode.Nodes.Add(objTreeNodeFr);
 					}
 				}
@@ -2644,8 +2644,8 @@ namespace Verifire_Simulator
 							if(oPDevicesIndex == 0)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFr.SelectedImageIndex = 68;
-								objTreeNodeFr.ImageIndex = 68;
+								objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+								objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
 							// The forward page is the releasing zones with multiple in (Start,
@@ -2654,16 +2654,16 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].RZLabel);
 								objTreeNodeFroRelZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroRelZone.SelectedImageIndex=63;
-								objTreeNodeFroRelZone.ImageIndex=63;
+								objTreeNodeFroRelZone.SelectedImageIndex=(int)Images.ReleasingZone;
+								objTreeNodeFroRelZone.ImageIndex=(int)Images.ReleasingZone;
 					
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroRelZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -2684,8 +2684,8 @@ namespace Verifire_Simulator
 								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 67;
-									objTreeNodeFr.ImageIndex = 67;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+									objTreeNodeFr.ImageIndex = (int)Images.Forward;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -2726,8 +2726,8 @@ namespace Verifire_Simulator
 								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 68;
-									objTreeNodeFr.ImageIndex = 68;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+									objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -2737,16 +2737,16 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].RZLabel);
 								objTreeNodeFroRelZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroRelZone.SelectedImageIndex=63;
-								objTreeNodeFroRelZone.ImageIndex=63;
+								objTreeNodeFroRelZone.SelectedImageIndex=(int)Images.ReleasingZone;
+								objTreeNodeFroRelZone.ImageIndex=(int)Images.ReleasingZone;
 					
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroRelZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -2762,8 +2762,8 @@ namespace Verifire_Simulator
 							//Add the node at the end
 
 							TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFr.SelectedImageIndex = 67;
-							objTreeNodeFr.ImageIndex = 67;
+							objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFr.ImageIndex = (int)Images.Forward;
 							objSelectedNode.Nodes.Add(objTreeNodeFr);
 						}
 					}
@@ -2803,8 +2803,8 @@ namespace Verifire_Simulator
 							if(oPDevicesIndex == 0)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFr.SelectedImageIndex = 68;
-								objTreeNodeFr.ImageIndex = 68;
+								objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+								objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
 							// The forward page holds general zones with multiple in (Start,
@@ -2817,8 +2817,8 @@ namespace Verifire_Simulator
 
 								System.Windows.Forms.TreeNode objTreeNodeFroGenZone = new System.Windows.Forms.TreeNode();
 								objTreeNodeFroGenZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroGenZone.SelectedImageIndex=62;
-								objTreeNodeFroGenZone.ImageIndex=62;
+								objTreeNodeFroGenZone.SelectedImageIndex=(int)Images.PurposeZone;
+								objTreeNodeFroGenZone.ImageIndex=(int)Images.PurposeZone;
 								objTreeNodeFroGenZone.ToolTipText=forOPDevicesCopyTo[oPDevicesIndex].GZLabel;
 								// Text is set last from the custom label, falling back to the zone
 								// label, the same rule used when the tree is built.
@@ -2829,8 +2829,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -2840,8 +2840,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone.SelectedImageIndex=64;
-									objTreeNodeFroLogZone.ImageIndex=64;
+									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroLogZone);
 								}
@@ -2851,8 +2851,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
 									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
-									objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-									objTreeNodeFroTroubleZone.ImageIndex=65;
+									objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+									objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroTroubleZone);
 								}
@@ -2872,8 +2872,8 @@ namespace Verifire_Simulator
 								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 67;
-									objTreeNodeFr.ImageIndex = 67;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+									objTreeNodeFr.ImageIndex = (int)Images.Forward;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -2914,8 +2914,8 @@ namespace Verifire_Simulator
 								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 68;
-									objTreeNodeFr.ImageIndex = 68;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+									objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -2927,8 +2927,8 @@ namespace Verifire_Simulator
 
 								System.Windows.Forms.TreeNode objTreeNodeFroGenZone = new System.Windows.Forms.TreeNode();
 								objTreeNodeFroGenZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroGenZone.SelectedImageIndex=62;
-								objTreeNodeFroGenZone.ImageIndex=62;
+								objTreeNodeFroGenZone.SelectedImageIndex=(int)Images.PurposeZone;
+								objTreeNodeFroGenZone.ImageIndex=(int)Images.PurposeZone;
 								objTreeNodeFroGenZone.ToolTipText=forOPDevicesCopyTo[oPDevicesIndex].GZLabel;
 								objTreeNodeFroGenZone.Text=strTemp;
 					
@@ -2937,8 +2937,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -2948,8 +2948,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone.SelectedImageIndex=64;
-									objTreeNodeFroLogZone.ImageIndex=64;
+									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroLogZone);
 								}
@@ -2959,8 +2959,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
 									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
-									objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-									objTreeNodeFroTroubleZone.ImageIndex=65;
+									objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+									objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone.Nodes.Add("");
 									objTreeNodeFroGenZone.Nodes.Add(objTreeNodeFroTroubleZone);
 								}
@@ -2973,8 +2973,8 @@ namespace Verifire_Simulator
 							//Add the node at the end
 
 							TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFr.SelectedImageIndex = 67;
-							objTreeNodeFr.ImageIndex = 67;
+							objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFr.ImageIndex = (int)Images.Forward;
 							objSelectedNode.Nodes.Add(objTreeNodeFr);
 						}
 					}
@@ -3015,24 +3015,24 @@ namespace Verifire_Simulator
 							if(oPDevicesIndex == 0)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFr.SelectedImageIndex = 68;
-								objTreeNodeFr.ImageIndex = 68;
+								objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+								objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
 							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroSplFunZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].SPLFZLabel);
 								objTreeNodeFroSplFunZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroSplFunZone.SelectedImageIndex=66;
-								objTreeNodeFroSplFunZone.ImageIndex=66;
+								objTreeNodeFroSplFunZone.SelectedImageIndex=(int)Images.SplFuncZone;
+								objTreeNodeFroSplFunZone.ImageIndex=(int)Images.SplFuncZone;
 								
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroSplFunZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -3042,8 +3042,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone.SelectedImageIndex=64;
-									objTreeNodeFroLogZone.ImageIndex=64;
+									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.Nodes.Add("");
 									objTreeNodeFroSplFunZone.Nodes.Add(objTreeNodeFroLogZone);
 								}
@@ -3063,8 +3063,8 @@ namespace Verifire_Simulator
 								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 67;
-									objTreeNodeFr.ImageIndex = 67;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+									objTreeNodeFr.ImageIndex = (int)Images.Forward;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -3106,8 +3106,8 @@ namespace Verifire_Simulator
 								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 68;
-									objTreeNodeFr.ImageIndex = 68;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+									objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -3115,16 +3115,16 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroSplFunZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].SPLFZLabel);
 								objTreeNodeFroSplFunZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroSplFunZone.SelectedImageIndex=66;
-								objTreeNodeFroSplFunZone.ImageIndex=66;
+								objTreeNodeFroSplFunZone.SelectedImageIndex=(int)Images.SplFuncZone;
+								objTreeNodeFroSplFunZone.ImageIndex=(int)Images.SplFuncZone;
 					
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroSplFunZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -3134,8 +3134,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone.SelectedImageIndex=64;
-									objTreeNodeFroLogZone.ImageIndex=64;
+									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.Nodes.Add("");
 									objTreeNodeFroSplFunZone.Nodes.Add(objTreeNodeFroLogZone);
 								}
@@ -3148,8 +3148,8 @@ namespace Verifire_Simulator
 							//Add the node at the end
 
 							TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFr.SelectedImageIndex = 67;
-							objTreeNodeFr.ImageIndex = 67;
+							objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFr.ImageIndex = (int)Images.Forward;
 							objSelectedNode.Nodes.Add(objTreeNodeFr);
 						}
 					}
@@ -3189,8 +3189,8 @@ namespace Verifire_Simulator
 							if(oPDevicesIndex == 0)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFr.SelectedImageIndex = 68;
-								objTreeNodeFr.ImageIndex = 68;
+								objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+								objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
 							// The forward page holds logic zones with multiple in (Start,
@@ -3199,8 +3199,8 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].LZLabel);
 								objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroLogZone.SelectedImageIndex=64;
-								objTreeNodeFroLogZone.ImageIndex=64;
+								objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+								objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 								objTreeNodeFroLogZone.ToolTipText=forOPDevicesCopyTo[oPDevicesIndex].LogicEquation+"\n"+forOPDevicesCopyTo[oPDevicesIndex].LogicEqComment;
 					
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
@@ -3208,8 +3208,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -3218,8 +3218,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone2.SelectedImageIndex=64;
-									objTreeNodeFroLogZone2.ImageIndex=64;
+									objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone2.Nodes.Add("");
 									objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroLogZone2);
 								}
@@ -3239,8 +3239,8 @@ namespace Verifire_Simulator
 								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 67;
-									objTreeNodeFr.ImageIndex = 67;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+									objTreeNodeFr.ImageIndex = (int)Images.Forward;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -3281,8 +3281,8 @@ namespace Verifire_Simulator
 								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 68;
-									objTreeNodeFr.ImageIndex = 68;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+									objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -3293,8 +3293,8 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].LZLabel);
 								objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroLogZone.SelectedImageIndex=64;
-								objTreeNodeFroLogZone.ImageIndex=64;
+								objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
+								objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
 								objTreeNodeFroLogZone.ToolTipText=forOPDevicesCopyTo[oPDevicesIndex].LogicEquation+"\n"+forOPDevicesCopyTo[oPDevicesIndex].LogicEqComment;
 					
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
@@ -3302,8 +3302,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -3312,8 +3312,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
 									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroLogZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
-									objTreeNodeFroLogZone2.SelectedImageIndex=64;
-									objTreeNodeFroLogZone2.ImageIndex=64;
+									objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
+									objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone2.Nodes.Add("");
 									objTreeNodeFroLogZone.Nodes.Add(objTreeNodeFroLogZone2);
 								}
@@ -3326,8 +3326,8 @@ namespace Verifire_Simulator
 							//Add the node at the end
 
 							TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFr.SelectedImageIndex = 67;
-							objTreeNodeFr.ImageIndex = 67;
+							objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFr.ImageIndex = (int)Images.Forward;
 							objSelectedNode.Nodes.Add(objTreeNodeFr);
 						}
 					}
@@ -3367,8 +3367,8 @@ namespace Verifire_Simulator
 							if(oPDevicesIndex == 0)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-								objTreeNodeFr.SelectedImageIndex = 68;
-								objTreeNodeFr.ImageIndex = 68;
+								objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+								objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
 							// The forward page holds trouble zones with multiple in (Start,
@@ -3377,16 +3377,16 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].TZLabel);
 								objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-								objTreeNodeFroTroubleZone.ImageIndex=65;								
+								objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+								objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;								
 					
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -3395,8 +3395,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
 									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroTroubleZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
-									objTreeNodeFroTroubleZone2.SelectedImageIndex=65;
-									objTreeNodeFroTroubleZone2.ImageIndex=65;
+									objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
+									objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone2.Nodes.Add("");
 									objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroTroubleZone2);
 								}
@@ -3416,8 +3416,8 @@ namespace Verifire_Simulator
 								if(Start+5 < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 67;
-									objTreeNodeFr.ImageIndex = 67;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+									objTreeNodeFr.ImageIndex = (int)Images.Forward;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -3458,8 +3458,8 @@ namespace Verifire_Simulator
 								if(Start > 5)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-									objTreeNodeFr.SelectedImageIndex = 68;
-									objTreeNodeFr.ImageIndex = 68;
+									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
+									objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
@@ -3469,16 +3469,16 @@ namespace Verifire_Simulator
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].TZLabel);
 								objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
-								objTreeNodeFroTroubleZone.SelectedImageIndex=65;
-								objTreeNodeFroTroubleZone.ImageIndex=65;
+								objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
+								objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
 					
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
-									objTreeNodeFroOPDevices.SelectedImageIndex=60;
-									objTreeNodeFroOPDevices.ImageIndex=60;
+									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
+									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.Nodes.Add("");
 									objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroOPDevices);
 								}
@@ -3487,8 +3487,8 @@ namespace Verifire_Simulator
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
 									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
 									objTreeNodeFroTroubleZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
-									objTreeNodeFroTroubleZone2.SelectedImageIndex=65;
-									objTreeNodeFroTroubleZone2.ImageIndex=65;
+									objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
+									objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone2.Nodes.Add("");
 									objTreeNodeFroTroubleZone.Nodes.Add(objTreeNodeFroTroubleZone2);
 								}
@@ -3503,8 +3503,8 @@ namespace Verifire_Simulator
 							//Add the node at the end
 
 							TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
-							objTreeNodeFr.SelectedImageIndex = 67;
-							objTreeNodeFr.ImageIndex = 67;
+							objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
+							objTreeNodeFr.ImageIndex = (int)Images.Forward;
 							objSelectedNode.Nodes.Add(objTreeNodeFr);
 						}
 					}
