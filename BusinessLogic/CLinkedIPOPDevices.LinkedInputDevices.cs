@@ -179,7 +179,7 @@ namespace BusinessLogic
 				int intNetWorkID = objGeneralZOne.NetWorkID;
 				int intPortID = objGeneralZOne.PortID;
 				int intCountMupltiple=1;
-				if(intMappedSubAddress != 0)
+				if(intMappedSubAddress != Constants.GENERAl_ZONE)
 				{
 					// MappedType 3 selects general-zone mappings and DeviceType 1 or 2 selects the
 					// mapped points. The three-table join must match on network, port, node,

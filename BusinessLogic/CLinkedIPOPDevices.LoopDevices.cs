@@ -106,27 +106,27 @@ namespace BusinessLogic
 			ArrayList objZoneList;
 			switch (intMappedType)
 			{
-				case 3:
+				case (int)PointTypes.Zones:
 					objZoneList = objIODevice.GenZoneArrayList;
 					objZone = blnIsInput ? (Panel)new LOGeneralZones { GZNumber = intZone, GZLabel = "Z" + intZone, CustLabel = "" }
 						: new LIGeneralZones { GZNumber = intZone, GZLabel = "Z" + intZone };
 					break;
-				case 5:
+				case (int)PointTypes.Releasing_Zones:
 					objZoneList = objIODevice.RelZoneArrayList;
 					objZone = blnIsInput ? (Panel)new LOReleasingZones { RZNumber = intZone, RZLabel = "R" + intZone }
 						: new LIReleasingZones { RZNumber = intZone, RZLabel = "R" + intZone };
 					break;
-				case 4:
+				case (int)PointTypes.Special_Zones:
 					objZoneList = objIODevice.SplFuncZoneArrayList;
 					objZone = blnIsInput ? (Panel)new LOSPLFunctionZones { SPLFZNumber = intZone, SPLFZLabel = "ZF" + intZone }
 						: new LISplFunctionZones { SPLFZNumber = intZone, SPLFZLabel = "ZF" + intZone };
 					break;
-				case 17:
+				case (int)PointTypes.Logic_Zones:
 					objZoneList = objIODevice.LogicZoneList;
 					objZone = blnIsInput ? (Panel)new LOLogicZone { LZNumber = intZone, LZLabel = "ZL" + intZone }
 						: new LILogicZone { LZNum = intZone, Label = "ZL" + intZone };
 					break;
-				case 18:
+				case (int)PointTypes.Trouble_Zones:
 					objZoneList = objIODevice.TroubleZoneList;
 					objZone = blnIsInput ? (Panel)new LOTroubleZone { TZNumber = intZone, TZLabel = "ZT" + intZone }
 						: new LITroubleZone { TZNum = intZone, Label = "ZT" + intZone };

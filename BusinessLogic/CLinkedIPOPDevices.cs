@@ -761,13 +761,13 @@ namespace BusinessLogic
 				LOGeneralZones		objGeneralZone		= new LOGeneralZones();
 
 
-				objGeneralZone.GZNumber				= 0;
+				objGeneralZone.GZNumber				= Constants.GENERAl_ZONE;
 				// The general alarm zone belongs to the input device's own panel.
 				objGeneralZone.NodeID				= objIODevicePanel.NodeID;
 				objGeneralZone.NetWorkID			= objIODevicePanel.NetWorkID;
 				objGeneralZone.PortID				= objIODevicePanel.PortID;
-				objGeneralZone.GZLabel				= "Z0";
-				objGeneralZone.CustLabel			= "General Alarm";
+				objGeneralZone.GZLabel				= Constants.GENERAL_ZONE_TEXT;
+				objGeneralZone.CustLabel			= Constants.GENERAL_ZONE_CUSTLABEL;
 				// The synthetic zone is numbered one past the real ones. For example, with 4
 				// general zones it gets multiple 5.
 				objGeneralZone.multiple				= GeneralZoneList.Count + 1;
@@ -787,7 +787,7 @@ namespace BusinessLogic
 					{
 						LOGeneralZones objGenClaZone = genZoneArray[i];
 				
-						if(objGenClaZone.GZNumber == 0)
+						if(objGenClaZone.GZNumber == Constants.GENERAl_ZONE)
 							b = true;
 				
 						objGenClaZone.LogicZonesList   = UpdateLogicZoneList(objGenClaZone);

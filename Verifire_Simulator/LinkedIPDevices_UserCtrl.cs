@@ -182,7 +182,7 @@ namespace Verifire_Simulator
                 if (objLinkedInputDevices.GeneralZoneList.Count != 0)
                 {
                     parent = new TreeNode("General Zones");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.PurposeZone;
                     parent.ImageIndex = (int)Images.PurposeZone;
                     if (objLinkedInputDevices.GeneralZoneList.Count != 0)
@@ -275,7 +275,7 @@ namespace Verifire_Simulator
                         // A zone's devices sit under their own "Input Devices" node, whose text
                         // BeforeExpand uses to page them.
                         child1 = new TreeNode("Input Devices");
-                        child1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                        child1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                         child1.SelectedImageIndex = (int)Images.GenDetector;
                         child1.ImageIndex = (int)Images.GenDetector;
                         
@@ -412,7 +412,7 @@ namespace Verifire_Simulator
                 if (objLinkedInputDevices.LogicZoneList.Count != 0)
                 {
                     parent = new TreeNode("Logic Zones");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.LogicEqnBld;
                     parent.ImageIndex = (int)Images.LogicEqnBld;
                     // Tag is set to the list, which is then sorted in place, so Tag sees the
@@ -472,7 +472,7 @@ namespace Verifire_Simulator
                 if (objLinkedInputDevices.TroubleZoneList.Count != 0)
                 {
                     parent = new TreeNode("Trouble Zones");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.TroubleZone;
                     parent.ImageIndex = (int)Images.TroubleZone;
                     // This list is not sorted here, so the zones appear in stored order.
@@ -534,7 +534,7 @@ namespace Verifire_Simulator
                 if (objGeneralZone.InputDeviceList.Count != 0)
                 {
                     parent = new TreeNode("Input Devices");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.Tag = objGeneralZone.InputDeviceList;
                     parent.SelectedImageIndex = (int)Images.GenDetector;
                     parent.ImageIndex = (int)Images.GenDetector;
@@ -612,7 +612,7 @@ namespace Verifire_Simulator
                 if (objSplFuncZone.InputDeviceList.Count != 0)
                 {
                     parent = new TreeNode("Input Devices");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.GenDetector;
                     parent.ImageIndex = (int)Images.GenDetector;
                     parent.Tag = objSplFuncZone.InputDeviceList;
@@ -681,7 +681,7 @@ namespace Verifire_Simulator
                 if (objLogicZone.InputDeviceList.Count != 0)
                 {
                     parent = new TreeNode("Input Devices");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.GenDetector;
                     parent.ImageIndex = (int)Images.GenDetector;
                     parent.Tag = objLogicZone.InputDeviceList;
@@ -885,7 +885,7 @@ namespace Verifire_Simulator
                 if (objLogicZone.InputDevices.Count != 0)
                 {
                     parent = new TreeNode("Input Devices");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.GenDetector;
                     parent.ImageIndex = (int)Images.GenDetector;
                     // Tag holds the list so paging can cast it back to ArrayList.
@@ -955,7 +955,7 @@ namespace Verifire_Simulator
                 if (objTroubleZone.InputDevices.Count != 0)
                 {
                     parent = new TreeNode("Input Devices");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.GenDetector;
                     parent.ImageIndex = (int)Images.GenDetector;
                     parent.Tag = objTroubleZone.InputDevices;
@@ -1019,7 +1019,7 @@ namespace Verifire_Simulator
                 if (objTroubleZone.InputDeviceList.Count != 0)
                 {
                     parent = new TreeNode("Input Devices");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.GenDetector;
                     parent.ImageIndex = (int)Images.GenDetector;
                     // Tag keeps the list for paging, which casts it back to ArrayList.
@@ -1090,7 +1090,7 @@ namespace Verifire_Simulator
                 {
                     parent = new TreeNode("System Troubles");
                     
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.ProgrammableValidation;
                     parent.ImageIndex = (int)Images.ProgrammableValidation;
                     // Tag keeps the list, so paging can rebuild the entries in blocks of five.
@@ -1139,7 +1139,7 @@ namespace Verifire_Simulator
                 if (objLogicZone.GeneralZoneList.Count != 0)
                 {
                     parent = new TreeNode("General Zones");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.PurposeZone;
                     parent.ImageIndex = (int)Images.PurposeZone;
                     parent.Tag = objLogicZone.GeneralZoneList;
@@ -1241,7 +1241,7 @@ namespace Verifire_Simulator
                 if (objLogicZone.LogicZoneList.Count != 0)
                 {
                     parent = new TreeNode("Logic Zones");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.LogicEqnBld;
                     parent.ImageIndex = (int)Images.LogicEqnBld;
                     // The live list is sorted before it is stored in Tag and copied.
@@ -1301,7 +1301,7 @@ namespace Verifire_Simulator
                 if (objLITroubleZone.GeneralZoneList.Count != 0)
                 {
                     parent = new TreeNode("General Zones");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.PurposeZone;
                     parent.ImageIndex = (int)Images.PurposeZone;
                     parent.Tag = objLITroubleZone.GeneralZoneList;
@@ -1357,7 +1357,7 @@ namespace Verifire_Simulator
                 if (objLITroubleZone.TroubleZoneList.Count != 0)
                 {
                     parent = new TreeNode("Trouble Zones");
-                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                    parent.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                     parent.SelectedImageIndex = (int)Images.TroubleZone;
                     parent.ImageIndex = (int)Images.TroubleZone;
                     parent.Tag = objLITroubleZone.TroubleZoneList;
@@ -1669,14 +1669,14 @@ namespace Verifire_Simulator
 
                         // More than five entries gives a first page plus a forward marker. Five or
                         // fewer are all shown with no marker.
-                        if (myAl.Count > 5)
+                        if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                         {
                             TreeNode childNode = null;
                             for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                             {
                                 // Only indexes 0..4 become nodes here. Every later entry is
                                 // reached through the forward marker and the page methods.
-                                if (intCntr < 5)
+                                if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     // A null ExtLabel and an empty one both mean there is no
                                     // extended label to append.
@@ -1768,12 +1768,12 @@ namespace Verifire_Simulator
                         myAl.CopyTo(myArryLst);
 
                         // The same five-entry rule as for input devices applies here.
-                        if (myAl.Count > 5)
+                        if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                         {
                             TreeNode childNode = null;
                             for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                             {
-                                if (intCntr < 5)
+                                if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     if (myArryLst[intCntr].ExtLabel == "" || myArryLst[intCntr].ExtLabel == null)
                                     {
@@ -1849,13 +1849,13 @@ namespace Verifire_Simulator
                         myAl.CopyTo(myArryLst);
 
                         // More than five zones shows the first five and a forward marker.
-                        if (myAl.Count > 5)
+                        if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                         {
                             //Showing only 5 linked devices per page
                             //---------------------------------------
                             for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                             {
-                                if (intCntr < 5)
+                                if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     TreeNode childNode = new TreeNode(myArryLst[intCntr].RZLabel);
                                     childNode.Tag = myArryLst[intCntr];
@@ -1864,7 +1864,7 @@ namespace Verifire_Simulator
                                     if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                     {
                                         TreeNode childNode1 = new TreeNode("Input Devices");
-                                        childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                        childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                         childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                         childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                         childNode1.ImageIndex = (int)Images.GenDetector;
@@ -1899,7 +1899,7 @@ namespace Verifire_Simulator
                                 if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -1925,13 +1925,13 @@ namespace Verifire_Simulator
                             myAl.CopyTo(myArryLst);
                             string strLbl = "";
 
-                            if (myAl.Count > 5)
+                            if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                             {
                                 //Showing only 5 linked devices per page
                                 //---------------------------------------
                                 for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                                 {
-                                    if (intCntr < 5)
+                                    if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                     {
                                         strLbl = myArryLst[intCntr].CustLabel;
                                         // An empty custom label falls back to GZLabel. The tooltip
@@ -1946,7 +1946,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Input Devices");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                             childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                             childNode1.ImageIndex = (int)Images.GenDetector;
@@ -1985,7 +1985,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Input Devices");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                             childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                             childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2012,13 +2012,13 @@ namespace Verifire_Simulator
                             LISplFunctionZones[] myArryLst = new LISplFunctionZones[myAl.Count];
                             myAl.CopyTo(myArryLst);
 
-                            if (myAl.Count > 5)
+                            if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                             {
                                 //Showing only 5 linked devices per page
                                 //---------------------------------------
                                 for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                                 {
-                                    if (intCntr < 5)
+                                    if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                     {
                                         TreeNode childNode = new TreeNode(myArryLst[intCntr].SPLFZLabel);
                                         childNode.Tag = myArryLst[intCntr];
@@ -2029,7 +2029,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Input Devices");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                             childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                             childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2061,7 +2061,7 @@ namespace Verifire_Simulator
                                     if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                     {
                                         TreeNode childNode1 = new TreeNode("Input Devices");
-                                        childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                        childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                         childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                         childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                         childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2088,13 +2088,13 @@ namespace Verifire_Simulator
                             LILogicZone[] myArryLst = new LILogicZone[myAl.Count];
                             myAl.CopyTo(myArryLst);
 
-                            if (myAl.Count > 5)
+                            if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                             {
                                 //Showing only 5 linked devices per page
                                 //---------------------------------------
                                 for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                                 {
-                                    if (intCntr < 5)
+                                    if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                     {
                                         TreeNode childNode = new TreeNode(myArryLst[intCntr].Label);
                                         // The tooltip shows the logic equation and its comment on
@@ -2117,7 +2117,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Input Devices");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                             childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                             childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2129,7 +2129,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].LogicZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Logic Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].LogicZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.LogicEqnBld;
                                             childNode1.ImageIndex = (int)Images.LogicEqnBld;
@@ -2139,7 +2139,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].GeneralZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("General Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].GeneralZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                             childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -2149,7 +2149,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].SplFunctionZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].SplFunctionZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                             childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -2192,7 +2192,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Input Devices");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                             childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                             childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2202,7 +2202,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].LogicZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Logic Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].LogicZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.LogicEqnBld;
                                             childNode1.ImageIndex = (int)Images.LogicEqnBld;
@@ -2212,7 +2212,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].GeneralZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("General Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].GeneralZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                             childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -2222,7 +2222,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].SplFunctionZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].SplFunctionZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                             childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -2249,13 +2249,13 @@ namespace Verifire_Simulator
                             LITroubleZone[] myArryLst = new LITroubleZone[myAl.Count];
                             myAl.CopyTo(myArryLst);
 
-                            if (myAl.Count > 5)
+                            if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                             {
                                 //Showing only 5 linked devices per page
                                 //---------------------------------------
                                 for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                                 {
-                                    if (intCntr < 5)
+                                    if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                     {
                                         TreeNode childNode = new TreeNode(myArryLst[intCntr].Label);
                                         // The tooltip shows the trouble equation and its comment
@@ -2267,7 +2267,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Input Devices");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                             childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                             childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2277,7 +2277,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].TroubleZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Trouble Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].TroubleZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.TroubleZone;
                                             childNode1.ImageIndex = (int)Images.TroubleZone;
@@ -2287,7 +2287,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].GeneralZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("General Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].GeneralZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                             childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -2297,7 +2297,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].SplFunctionZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].SplFunctionZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                             childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -2309,7 +2309,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].SystemTroubleList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("System Troubles");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].SystemTroubleList;
                                             childNode1.SelectedImageIndex = (int)Images.ProgrammableValidation;
                                             childNode1.ImageIndex = (int)Images.ProgrammableValidation;
@@ -2323,7 +2323,7 @@ namespace Verifire_Simulator
                                 for (int intCtr = 0; intCtr < tempNODeviceList.Count; intCtr++)
                                     e.Node.Nodes.Add((TreeNode)tempNODeviceList[intCtr]);
 
-                                if (myArryLst.Length > 5)
+                                if (myArryLst.Length > Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     TreeNode childNode2 = null;
                                     childNode2 = new TreeNode(".. .. .. ..");
@@ -2346,7 +2346,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].InputDeviceList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Input Devices");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].InputDeviceList;
                                             childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                             childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2356,7 +2356,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].TroubleZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Trouble Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].TroubleZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.TroubleZone;
                                             childNode1.ImageIndex = (int)Images.TroubleZone;
@@ -2366,7 +2366,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].GeneralZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("General Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].GeneralZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                             childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -2376,7 +2376,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].SplFunctionZoneList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].SplFunctionZoneList;
                                             childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                             childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -2386,7 +2386,7 @@ namespace Verifire_Simulator
                                         if (myArryLst[intCntr].SystemTroubleList.Count != 0)
                                         {
                                             TreeNode childNode1 = new TreeNode("System Troubles");
-                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                            childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                             childNode1.Tag = myArryLst[intCntr].SystemTroubleList;
                                             childNode1.SelectedImageIndex = (int)Images.ProgrammableValidation;
                                             childNode1.ImageIndex = (int)Images.ProgrammableValidation;
@@ -2413,12 +2413,12 @@ namespace Verifire_Simulator
 
                             // More than five system troubles gives the first five and a forward
                             // marker.
-                            if (myAl.Count > 5)
+                            if (myAl.Count > Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = null;
                                 for (int intCntr = 0; intCntr < myArryLst.Length; intCntr++)
                                 {
-                                    if (intCntr < 5)
+                                    if (intCntr < Constants.SHOWONLYFIVEDEVICES)
                                     {
                                         childNode = new TreeNode(myArryLst[intCntr].Label);
                                         childNode.Tag = myArryLst[intCntr];
@@ -2624,7 +2624,7 @@ namespace Verifire_Simulator
 
                         // Keeps the five multiples just past the current page. With the last shown
                         // device at 5, this keeps 6 through 10; with 10, it keeps 11 through 15.
-                        if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + 5)
+                        if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                         {
                             // A null ExtLabel and an empty one both mean there is no extended
                             // label.
@@ -2665,7 +2665,7 @@ namespace Verifire_Simulator
                             // when multiple numbers the items 1..Count in list order. With 12
                             // devices and intLastVal 5, 10 < 12 adds the marker. From 10, the page
                             // 11..12 has three nodes and gets none.
-                            if (intLastVal + 5 < MyObj.Length)
+                            if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyObj.Length)
                             {
                                 TreeNode chilNode = new TreeNode(".. .. .. ..");
                                 chilNode.SelectedImageIndex = (int)Images.Forward;
@@ -2696,9 +2696,9 @@ namespace Verifire_Simulator
                     // = 1, so intLastVal becomes 5. A start already on a multiple of five, such as
                     // 10, takes off a full 5 because the remainder 0 is replaced by 5.
                     int val = intLastVal;
-                    int val2 = val = val % 5;
+                    int val2 = val = val % Constants.SHOWONLYFIVEDEVICES;
                     if (val2 == 0)
-                        val2 = 5;
+                        val2 = Constants.SHOWONLYFIVEDEVICES;
                     intLastVal = intLastVal - val2;
                     #endregion
 
@@ -2715,7 +2715,7 @@ namespace Verifire_Simulator
                             // The rewind marker appears only when the target page is not the
                             // first. An end of 5 means multiples 1..5, and nothing lies before
                             // that.
-                            if (intLastVal > 5)
+                            if (intLastVal > Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode1 = new TreeNode(".. .. .. ..");
                                 childNode1.SelectedImageIndex = (int)Images.Rewind;
@@ -2726,7 +2726,7 @@ namespace Verifire_Simulator
 
                         // Keeps the five multiples that end at intLastVal. With intLastVal 10,
                         // this is 6 through 10.
-                        if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - 5)
+                        if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - Constants.SHOWONLYFIVEDEVICES)
                         {
                             if (MyObj[i].ExtLabel == "" || MyObj[i].ExtLabel == null)
                             {
@@ -2790,7 +2790,7 @@ namespace Verifire_Simulator
                 // Going back, the page shown is the five before the last multiple of five below
                 // the current page, as in FillInputDevices.
                 if (blnIsFwd == false)
-                    intLastVal = intLastVal - (intLastVal % 5 == 0 ? 5 : intLastVal % 5) - 5;
+                    intLastVal = intLastVal - (intLastVal % Constants.SHOWONLYFIVEDEVICES == 0 ? Constants.SHOWONLYFIVEDEVICES : intLastVal % Constants.SHOWONLYFIVEDEVICES) - Constants.SHOWONLYFIVEDEVICES;
 
                 ArrayList MyAl = (ArrayList)objSelectedNode.Tag;
                 objSelectedNode.Nodes.Clear();
@@ -2805,7 +2805,7 @@ namespace Verifire_Simulator
                 }
                 foreach (OPDevice objOutputDevice in MyAl)
                 {
-                    if (objOutputDevice.multiple > intLastVal && objOutputDevice.multiple <= intLastVal + 5)
+                    if (objOutputDevice.multiple > intLastVal && objOutputDevice.multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                     {
                         childNode = new TreeNode("N" + objOutputDevice.NodeID + objOutputDevice.OPLabel + "(" + objOutputDevice.CustomLabel + ")");
                         if (objOutputDevice.ExtLabel != "" && objOutputDevice.ExtLabel != null && Shared.IsShowExtendedLabel == true)
@@ -2817,7 +2817,7 @@ namespace Verifire_Simulator
                     }
                 }
                 // A forward marker goes at the bottom while devices remain after this page.
-                if (intLastVal + 5 < MyAl.Count)
+                if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyAl.Count)
                 {
                     childNode = new TreeNode(".. .. .. ..");
                     childNode.SelectedImageIndex = (int)Images.Forward;
@@ -2873,7 +2873,7 @@ namespace Verifire_Simulator
                             }
 
                             // With the last zone shown at 5, this keeps zones 6 through 10.
-                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + 5)
+                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].RZLabel);
                                 childNode.Tag = MyObj[i];
@@ -2882,7 +2882,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -2904,7 +2904,7 @@ namespace Verifire_Simulator
                                 // With 12 zones and intLastVal 5, 10 < 12 adds a forward marker.
                                 // From intLastVal 10, the last page of 11..12 is too short to
                                 // reach this check.
-                                if (intLastVal + 5 < MyObj.Length)
+                                if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyObj.Length)
                                 {
                                     TreeNode chilNode = new TreeNode(".. .. .. ..");
                                     chilNode.SelectedImageIndex = (int)Images.Forward;
@@ -2938,9 +2938,9 @@ namespace Verifire_Simulator
                         // 5 is taken and the previous page ends at 5. A short last page of 11..12
                         // gives 12 - 2 = 10, so the page before it covers 6..10.
                         int val = intLastVal;
-                        int val2 = val = val % 5;
+                        int val2 = val = val % Constants.SHOWONLYFIVEDEVICES;
                         if (val2 == 0)
-                            val2 = 5;
+                            val2 = Constants.SHOWONLYFIVEDEVICES;
                         intLastVal = intLastVal - val2;
                         #endregion
 
@@ -2955,7 +2955,7 @@ namespace Verifire_Simulator
                             {
                                 // No rewind marker when the target page ends at 5, because that
                                 // page is the first.
-                                if (intLastVal > 5)
+                                if (intLastVal > Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     TreeNode childNode0 = new TreeNode(".. .. .. ..");
                                     childNode0.SelectedImageIndex = (int)Images.Rewind;
@@ -2966,7 +2966,7 @@ namespace Verifire_Simulator
 
                             // Keeps the five multiples ending at intLastVal, so intLastVal 5 shows
                             // zones 1 through 5.
-                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - 5)
+                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].RZLabel);
                                 childNode.Tag = MyObj[i];
@@ -2975,7 +2975,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3046,7 +3046,7 @@ namespace Verifire_Simulator
 
                             // Keeps the next five multiples after the current page: the last shown
                             // at 5 gives 6 through 10.
-                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + 5)
+                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                             {
                                 strLbl = MyObj[i].CustLabel;
                                 // An empty custom label falls back to GZLabel. The tooltip always
@@ -3062,7 +3062,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3083,7 +3083,7 @@ namespace Verifire_Simulator
                                 // intLastVal + 5 is the multiple of the last zone now shown. A
                                 // forward marker is added only while zones remain beyond it in the
                                 // list.
-                                if (intLastVal + 5 < MyObj.Length)
+                                if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyObj.Length)
                                 {
                                     TreeNode chilNode = new TreeNode(".. .. .. ..");
                                     chilNode.SelectedImageIndex = (int)Images.Forward;
@@ -3114,9 +3114,9 @@ namespace Verifire_Simulator
                         // A page of 6..10 is read from its last zone: 10 % 5 = 0 becomes 5, giving
                         // 5, so the page 1..5 is shown next.
                         int val = intLastVal;
-                        int val2 = val = val % 5;
+                        int val2 = val = val % Constants.SHOWONLYFIVEDEVICES;
                         if (val2 == 0)
-                            val2 = 5;
+                            val2 = Constants.SHOWONLYFIVEDEVICES;
                         intLastVal = intLastVal - val2;
                         #endregion
 
@@ -3132,7 +3132,7 @@ namespace Verifire_Simulator
                             {
                                 // A target page ending at 5 is the first page and gets no rewind
                                 // marker.
-                                if (intLastVal > 5)
+                                if (intLastVal > Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     TreeNode childNode0 = new TreeNode(".. .. .. ..");
                                     childNode0.SelectedImageIndex = (int)Images.Rewind;
@@ -3142,7 +3142,7 @@ namespace Verifire_Simulator
                             }
 
                             // With intLastVal 10, this keeps zones 6 through 10.
-                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - 5)
+                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - Constants.SHOWONLYFIVEDEVICES)
                             {
                                 strLbl = MyObj[i].CustLabel;
                                 if (strLbl.Equals(""))
@@ -3155,7 +3155,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3221,7 +3221,7 @@ namespace Verifire_Simulator
                             }
 
                             // From a page ending at 5, this shows zones 6 through 10.
-                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + 5)
+                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].SPLFZLabel);
                                 childNode.Tag = MyObj[i];
@@ -3230,7 +3230,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3248,7 +3248,7 @@ namespace Verifire_Simulator
                             {
                                 // With 8 zones and intLastVal 5, 10 < 8 fails, so the page 6..8
                                 // ends the list without a forward marker.
-                                if (intLastVal + 5 < MyObj.Length)
+                                if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyObj.Length)
                                 {
                                     TreeNode chilNode = new TreeNode(".. .. .. ..");
                                     chilNode.SelectedImageIndex = (int)Images.Forward;
@@ -3279,9 +3279,9 @@ namespace Verifire_Simulator
                         // Snaps to the end of the previous page. The last zone at 8 gives 8 % 5 =
                         // 3, so intLastVal becomes 5 and the next step shows 1..5.
                         int val = intLastVal;
-                        int val2 = val = val % 5;
+                        int val2 = val = val % Constants.SHOWONLYFIVEDEVICES;
                         if (val2 == 0)
-                            val2 = 5;
+                            val2 = Constants.SHOWONLYFIVEDEVICES;
                         intLastVal = intLastVal - val2;
                         #endregion
 
@@ -3295,7 +3295,7 @@ namespace Verifire_Simulator
                             if (i == 0)
                             {
                                 // There is no rewind marker when the page shown will be 1..5.
-                                if (intLastVal > 5)
+                                if (intLastVal > Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     TreeNode childNode0 = new TreeNode(".. .. .. ..");
                                     childNode0.SelectedImageIndex = (int)Images.Rewind;
@@ -3305,7 +3305,7 @@ namespace Verifire_Simulator
                             }
 
                             // Shows the block of five ending at intLastVal.
-                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - 5)
+                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].SPLFZLabel);
                                 childNode.Tag = MyObj[i];
@@ -3314,7 +3314,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3383,7 +3383,7 @@ namespace Verifire_Simulator
                             }
 
                             // With the last zone shown at 5, this keeps 6 through 10.
-                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + 5)
+                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].Label);
                                 childNode.Tag = MyObj[i];
@@ -3395,7 +3395,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3407,7 +3407,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].GeneralZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("General Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].GeneralZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                     childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -3417,7 +3417,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].SplFunctionZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].SplFunctionZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                     childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -3438,7 +3438,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].LogicZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Logic Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].LogicZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.LogicEqnBld;
                                     childNode1.ImageIndex = (int)Images.LogicEqnBld;
@@ -3456,7 +3456,7 @@ namespace Verifire_Simulator
                             {
                                 // The marker is added only while logic zones remain beyond
                                 // intLastVal + 5.
-                                if (intLastVal + 5 < MyObj.Length)
+                                if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyObj.Length)
                                 {
                                     TreeNode chilNode = new TreeNode(".. .. .. ..");
                                     chilNode.SelectedImageIndex = (int)Images.Forward;
@@ -3487,9 +3487,9 @@ namespace Verifire_Simulator
                         // Page 11..12 read from its last zone: 12 % 5 = 2, so 12 - 2 = 10 and the
                         // page 6..10 is rebuilt.
                         int val = intLastVal;
-                        int val2 = val = val % 5;
+                        int val2 = val = val % Constants.SHOWONLYFIVEDEVICES;
                         if (val2 == 0)
-                            val2 = 5;
+                            val2 = Constants.SHOWONLYFIVEDEVICES;
                         intLastVal = intLastVal - val2;
                         #endregion
 
@@ -3504,7 +3504,7 @@ namespace Verifire_Simulator
                             {
                                 // A target page ending at 5 is the first page and needs no rewind
                                 // marker.
-                                if (intLastVal > 5)
+                                if (intLastVal > Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     TreeNode childNode0 = new TreeNode(".. .. .. ..");
                                     childNode0.SelectedImageIndex = (int)Images.Rewind;
@@ -3514,7 +3514,7 @@ namespace Verifire_Simulator
                             }
 
                             // Keeps the five multiples ending at intLastVal.
-                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - 5)
+                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].Label);
                                 childNode.Tag = MyObj[i];
@@ -3523,7 +3523,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3533,7 +3533,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].GeneralZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("General Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].GeneralZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                     childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -3543,7 +3543,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].SplFunctionZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].SplFunctionZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                     childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -3562,7 +3562,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].LogicZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Logic Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].LogicZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.LogicEqnBld;
                                     childNode1.ImageIndex = (int)Images.LogicEqnBld;
@@ -3629,7 +3629,7 @@ namespace Verifire_Simulator
                             }
 
                             // From a page ending at 5, this keeps zones 6 through 10.
-                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + 5)
+                            if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].Label);
                                 childNode.Tag = MyObj[i];
@@ -3639,7 +3639,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3649,7 +3649,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].GeneralZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("General Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].GeneralZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                     childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -3659,7 +3659,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].SplFunctionZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].SplFunctionZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                     childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -3669,7 +3669,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].TroubleZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Trouble Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].TroubleZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.TroubleZone;
                                     childNode1.ImageIndex = (int)Images.TroubleZone;
@@ -3681,7 +3681,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].SystemTroubleList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("System Troubles");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].SystemTroubleList;
                                     childNode1.SelectedImageIndex = (int)Images.ProgrammableValidation;
                                     childNode1.ImageIndex = (int)Images.ProgrammableValidation;
@@ -3699,7 +3699,7 @@ namespace Verifire_Simulator
                             {
                                 // A forward marker is added while trouble zones remain past
                                 // intLastVal + 5.
-                                if (intLastVal + 5 < MyObj.Length)
+                                if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyObj.Length)
                                 {
                                     TreeNode chilNode = new TreeNode(".. .. .. ..");
                                     chilNode.SelectedImageIndex = (int)Images.Forward;
@@ -3730,9 +3730,9 @@ namespace Verifire_Simulator
                         // Page 6..10 read from its last zone: 10 % 5 = 0 becomes 5, so the page
                         // 1..5 is shown.
                         int val = intLastVal;
-                        int val2 = val = val % 5;
+                        int val2 = val = val % Constants.SHOWONLYFIVEDEVICES;
                         if (val2 == 0)
-                            val2 = 5;
+                            val2 = Constants.SHOWONLYFIVEDEVICES;
                         intLastVal = intLastVal - val2;
                         #endregion
 
@@ -3746,7 +3746,7 @@ namespace Verifire_Simulator
                             if (i == 0)
                             {
                                 // No rewind marker when going back to the first page.
-                                if (intLastVal > 5)
+                                if (intLastVal > Constants.SHOWONLYFIVEDEVICES)
                                 {
                                     TreeNode childNode0 = new TreeNode(".. .. .. ..");
                                     childNode0.SelectedImageIndex = (int)Images.Rewind;
@@ -3756,7 +3756,7 @@ namespace Verifire_Simulator
                             }
 
                             // Keeps the five trouble zones whose multiples end at intLastVal.
-                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - 5)
+                            if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode = new TreeNode(MyObj[i].Label);
                                 childNode.Tag = MyObj[i];
@@ -3765,7 +3765,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].InputDeviceList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Input Devices");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].InputDeviceList;
                                     childNode1.SelectedImageIndex = (int)Images.GenDetector;
                                     childNode1.ImageIndex = (int)Images.GenDetector;
@@ -3775,7 +3775,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].GeneralZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("General Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].GeneralZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.PurposeZone;
                                     childNode1.ImageIndex = (int)Images.PurposeZone;
@@ -3785,7 +3785,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].SplFunctionZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Spl Function Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].SplFunctionZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.SplFuncZone;
                                     childNode1.ImageIndex = (int)Images.SplFuncZone;
@@ -3795,7 +3795,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].TroubleZoneList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("Trouble Zones");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].TroubleZoneList;
                                     childNode1.SelectedImageIndex = (int)Images.TroubleZone;
                                     childNode1.ImageIndex = (int)Images.TroubleZone;
@@ -3805,7 +3805,7 @@ namespace Verifire_Simulator
                                 if (MyObj[i].SystemTroubleList.Count != 0)
                                 {
                                     TreeNode childNode1 = new TreeNode("System Troubles");
-                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), 10f, FontStyle.Bold);
+                                    childNode1.NodeFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
                                     childNode1.Tag = MyObj[i].SystemTroubleList;
                                     childNode1.SelectedImageIndex = (int)Images.ProgrammableValidation;
                                     childNode1.ImageIndex = (int)Images.ProgrammableValidation;
@@ -3871,7 +3871,7 @@ namespace Verifire_Simulator
                         }
 
                         // With the last trouble shown at 5, this keeps 6 through 10.
-                        if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + 5)
+                        if (MyObj[i].multiple > intLastVal && MyObj[i].multiple <= intLastVal + Constants.SHOWONLYFIVEDEVICES)
                             {
                                 childNode = new TreeNode(MyObj[i].Label);
                                 childNode.Tag = MyObj[i];
@@ -3888,7 +3888,7 @@ namespace Verifire_Simulator
                         if (objSelectedNode.Nodes.Count >= 6)
                         {
                             // The marker is added only while entries remain past intLastVal + 5.
-                            if (intLastVal + 5 < MyObj.Length)
+                            if (intLastVal + Constants.SHOWONLYFIVEDEVICES < MyObj.Length)
                             {
                                 TreeNode chilNode = new TreeNode(".. .. .. ..");
                                 chilNode.SelectedImageIndex = (int)Images.Forward;
@@ -3916,9 +3916,9 @@ namespace Verifire_Simulator
                     // Snaps back from the page start: a page starting at 11 gives 11 % 5 = 1, so
                     // intLastVal becomes 10 and the page 6..10 is shown.
                     int val = intLastVal;
-                    int val2 = val = val % 5;
+                    int val2 = val = val % Constants.SHOWONLYFIVEDEVICES;
                     if (val2 == 0)
-                        val2 = 5;
+                        val2 = Constants.SHOWONLYFIVEDEVICES;
                     intLastVal = intLastVal - val2;
                     #endregion
 
@@ -3933,7 +3933,7 @@ namespace Verifire_Simulator
                         if (i == 0)
                         {
                             // No rewind marker is needed once the page reached is 1..5.
-                            if (intLastVal > 5)
+                            if (intLastVal > Constants.SHOWONLYFIVEDEVICES)
                             {
                                 TreeNode childNode1 = new TreeNode(".. .. .. ..");
                                 childNode1.SelectedImageIndex = (int)Images.Rewind;
@@ -3943,7 +3943,7 @@ namespace Verifire_Simulator
                         }
 
                         // Keeps the block of five ending at intLastVal.
-                        if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - 5)
+                        if (MyObj[i].multiple <= intLastVal && MyObj[i].multiple > intLastVal - Constants.SHOWONLYFIVEDEVICES)
                         {
                             childNode = new TreeNode(MyObj[i].Label);
                             childNode.Tag = MyObj[i];
@@ -3986,7 +3986,7 @@ namespace Verifire_Simulator
                 if (tempNode != null)
                 {
                     // Only the root node, at level 0, brings up the expand and collapse menu.
-                    if (tempNode.Level == 0)
+                    if (tempNode.Level == Constants.RootNode_Level)
                     {
                         // The right-clicked root is selected first, so the menu acts on a visibly
                         // selected node.

@@ -226,7 +226,7 @@ namespace Verifire_Simulator
 					//general zones' root node
 					objTreeNodeGenZones = new System.Windows.Forms.TreeNode("General Zones");
 					//giving font to the generalzone node
-					objTreeNodeGenZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeGenZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					// The section Tag keeps the whole list, not a copy. BeforeExpand and the Fill*
 					// paging methods read it back from here, so it must stay an ArrayList of
 					// LOGeneralZones.
@@ -324,7 +324,7 @@ namespace Verifire_Simulator
 						objTreeNodeFroRelZone.ImageIndex=(int)Images.ReleasingZone;
                         
 						System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-						objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+						objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 						// Each releasing zone always gets an Output Devices header, even when its
 						// list is empty, in which case the header has no children.
 						objTreeNodeFroOPDevices.Tag=forCopyTo[relZonesIndex].OPDevicesList;
@@ -415,7 +415,7 @@ namespace Verifire_Simulator
 					//special function zones' root node
 					objTreeNodeSplFuncZones = new System.Windows.Forms.TreeNode("Spl Function Zones");
 					//giving font to the special function zone node
-					objTreeNodeSplFuncZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeSplFuncZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					// The header's Tag is the shared special function list that paging reads back
 					// later.
 					objTreeNodeSplFuncZones.Tag = objLinkedOPDevices.SplFuncZonesList;
@@ -472,7 +472,7 @@ namespace Verifire_Simulator
 					//logic zones' root node
 					objTreeNodeLogZones = new System.Windows.Forms.TreeNode("Logic Zones");
 					//giving font to the logic zone node
-					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					// Logic zones are shown in their stored order here. This list is not sorted.
 					objTreeNodeLogZones.Tag = objLinkedOPDevices.LogicZonesList;
 					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
@@ -523,7 +523,7 @@ namespace Verifire_Simulator
 					//trouble zones' root node
 					objTreeNodeTroubleZones = new System.Windows.Forms.TreeNode("Trouble Zones");
 					//giving font to the trouble zone node
-					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					// The header Tag is the trouble zone list in stored order, which BeforeExpand
 					// and FillTroubleZones read back.
 					objTreeNodeTroubleZones.Tag = objLinkedOPDevices.TroubleZonesList;
@@ -578,7 +578,7 @@ namespace Verifire_Simulator
 					//op devices' root node
 					objTreeNodeOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 					//giving font to the op devicesnode
-					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					// The header Tag holds this zone's own device list, so the Output Devices
 					// header under each zone pages through that zone's devices only.
 					objTreeNodeOPDevices.Tag = objGeneralZone.OPDevicesList;
@@ -668,7 +668,7 @@ namespace Verifire_Simulator
 					//op devices' root node
 					objTreeNodeOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 					//giving font to the op devices node
-					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeOPDevices.Tag = objSplFuncZone.OPDevicesList;
 					objTreeNodeOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 					objTreeNodeOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -751,7 +751,7 @@ namespace Verifire_Simulator
 					//op devices' root node
 					objTreeNodeOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 					//giving font to the op devices node
-					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeOPDevices.Tag = objLogicZone.OPDevicesList;
 					objTreeNodeOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 					objTreeNodeOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -835,7 +835,7 @@ namespace Verifire_Simulator
 					//op devices' root node
 					objTreeNodeOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
 					//giving font to the op devices node
-					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					// This trouble-zone list of devices is used in its stored order. It is not
 					// sorted.
 					objTreeNodeOPDevices.Tag = objTroubleZone.OPDevicesList;
@@ -917,7 +917,7 @@ namespace Verifire_Simulator
 					//logic zones' root node
 					objTreeNodeLogZones = new System.Windows.Forms.TreeNode("Logic Zones");
 					//giving font to the logic zone node
-					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objGeneralZone.LogicZonesList;
 					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
 					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
@@ -965,7 +965,7 @@ namespace Verifire_Simulator
 					//trouble zones' root node
 					objTreeNodeTroubleZones = new System.Windows.Forms.TreeNode("Trouble Zones");
 					//giving font to the trouble zone node
-					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeTroubleZones.Tag = objGeneralZone.TroubleZonesList;
 					objTreeNodeTroubleZones.SelectedImageIndex=(int)Images.TroubleZone;
 					objTreeNodeTroubleZones.ImageIndex=(int)Images.TroubleZone;
@@ -1012,7 +1012,7 @@ namespace Verifire_Simulator
 					//logic zones' root node
 					objTreeNodeLogZones = new System.Windows.Forms.TreeNode("Logic Zones");
 					//giving font to the logic zone node
-					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objOPDevice.LogicZonesList;
 					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
 					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
@@ -1061,7 +1061,7 @@ namespace Verifire_Simulator
 					//trouble zones' root node
 					objTreeNodeTroubleZones = new System.Windows.Forms.TreeNode("Trouble Zones");
 					//giving font to the trouble zone node
-					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeTroubleZones.Tag = objOPDevice.TroubleZonesList;
 					objTreeNodeTroubleZones.SelectedImageIndex=(int)Images.TroubleZone;
 					objTreeNodeTroubleZones.ImageIndex=(int)Images.TroubleZone;
@@ -1107,7 +1107,7 @@ namespace Verifire_Simulator
 					//logic zones' root node
 					objTreeNodeLogZones = new System.Windows.Forms.TreeNode("Logic Zones");
 					//giving font to the logic zone node
-					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objSPLFunctionZones.LogicZonesList;
 					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
 					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
@@ -1166,7 +1166,7 @@ namespace Verifire_Simulator
 					//logic zones' root node
 					objTreeNodeLogZones = new System.Windows.Forms.TreeNode("Logic Zones");
 					//giving font to the logic zone node
-					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeLogZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeLogZones.Tag = objLogicZone.LogicZonesList;
 					objTreeNodeLogZones.SelectedImageIndex=(int)Images.LogicEqnBld;
 					objTreeNodeLogZones.ImageIndex=(int)Images.LogicEqnBld;
@@ -1214,7 +1214,7 @@ namespace Verifire_Simulator
 					//trouble zones' root node
 					objTreeNodeTroubleZones = new System.Windows.Forms.TreeNode("Trouble Zones");
 					//giving font to the trouble zone node
-					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+					objTreeNodeTroubleZones.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 					objTreeNodeTroubleZones.Tag = objTroubleZone.TroubleZonesList;
 					objTreeNodeTroubleZones.SelectedImageIndex=(int)Images.TroubleZone;
 					objTreeNodeTroubleZones.ImageIndex=(int)Images.TroubleZone;
@@ -1468,7 +1468,7 @@ namespace Verifire_Simulator
 					{
 						// When IsViewAll is false, the result holds at most five children, the
 						// same page size used by BeforeExpand.
-						if(i < 5)
+						if(i < Constants.SHOWONLYFIVEDEVICES)
 						{
 							arlist.Add(objSelectedNode.Nodes[i]);
 						}
@@ -1566,7 +1566,7 @@ namespace Verifire_Simulator
 						// Lists longer than five show only the first five items, followed by a
 						// forward marker (image 67). Five or fewer are shown in full with no
 						// marker.
-						if(objlist.Count > 5)
+						if(objlist.Count > Constants.SHOWONLYFIVEDEVICES)
 						{
 							TreeNode objTreeNodeFroOPDev=null;
 
@@ -1574,7 +1574,7 @@ namespace Verifire_Simulator
 							{
 								// Only indexes 0..4 are turned into nodes. The rest are built
 								// later by FillOutputDevices when the marker is double-clicked.
-								if(oPDevicesIndex < 5)
+								if(oPDevicesIndex < Constants.SHOWONLYFIVEDEVICES)
 								{
 									//check whether to show extended label or not.
 									if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
@@ -1692,11 +1692,11 @@ namespace Verifire_Simulator
 						//copying all the releasing zones into a temp array
 						objlist.CopyTo(forCopyTo);
 
-						if(objlist.Count > 5)
+						if(objlist.Count > Constants.SHOWONLYFIVEDEVICES)
 						{
 							for (int oPDevicesIndex = 0; oPDevicesIndex < forCopyTo.Length; oPDevicesIndex++)
 							{
-								if(oPDevicesIndex < 5)
+								if(oPDevicesIndex < Constants.SHOWONLYFIVEDEVICES)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].RZLabel);
 									objTreeNodeFroRelZone.Tag=forCopyTo[oPDevicesIndex];
@@ -1705,7 +1705,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -1743,7 +1743,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -1774,12 +1774,12 @@ namespace Verifire_Simulator
 						System.Windows.Forms.TreeNode objTreeNodeFroGenZone=null;
 
                         
-						if(objlist.Count > 5)
+						if(objlist.Count > Constants.SHOWONLYFIVEDEVICES)
 						{
 							string strTemp="";
 							for (int oPDevicesIndex = 0; oPDevicesIndex < forCopyTo.Length; oPDevicesIndex++)
 							{
-								if(oPDevicesIndex < 5)
+								if(oPDevicesIndex < Constants.SHOWONLYFIVEDEVICES)
 								{
 									strTemp=forCopyTo[oPDevicesIndex].CustLabel;
 									if(strTemp=="")
@@ -1793,7 +1793,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -1807,7 +1807,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-										objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
 										objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 										objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -1818,7 +1818,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
-										objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroTroubleZone.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
 										objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
 										objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
@@ -1859,7 +1859,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -1870,7 +1870,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -1881,7 +1881,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
-									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroTroubleZone.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
 									objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
@@ -1910,11 +1910,11 @@ namespace Verifire_Simulator
 						//copying all the SPL function zones into a temp array
 						objlist.CopyTo(forCopyTo);
 
-						if(objlist.Count > 5)
+						if(objlist.Count > Constants.SHOWONLYFIVEDEVICES)
 						{
 							for (int oPDevicesIndex = 0; oPDevicesIndex < forCopyTo.Length; oPDevicesIndex++)
 							{
-								if(oPDevicesIndex < 5)
+								if(oPDevicesIndex < Constants.SHOWONLYFIVEDEVICES)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroSplFuncZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].SPLFZLabel);
 									objTreeNodeFroSplFuncZone.Tag=forCopyTo[oPDevicesIndex];
@@ -1923,7 +1923,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -1934,7 +1934,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-										objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
 										objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 										objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -1967,7 +1967,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -1978,7 +1978,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -2006,11 +2006,11 @@ namespace Verifire_Simulator
 						//copying all the Logic zones into a temp array
 						objlist.CopyTo(forCopyTo);
 
-						if(objlist.Count > 5)
+						if(objlist.Count > Constants.SHOWONLYFIVEDEVICES)
 						{
 							for (int oPDevicesIndex = 0; oPDevicesIndex < forCopyTo.Length; oPDevicesIndex++)
 							{
-								if(oPDevicesIndex < 5)
+								if(oPDevicesIndex < Constants.SHOWONLYFIVEDEVICES)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].LZLabel);
 									objTreeNodeFroLogZone.ToolTipText=forCopyTo[oPDevicesIndex].LogicEquation+"\n"+forCopyTo[oPDevicesIndex].LogicEqComment;
@@ -2020,7 +2020,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2033,7 +2033,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
-										objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroLogZone2.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
 										objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
 										objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
@@ -2067,7 +2067,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2077,7 +2077,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone2.Tag=forCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
@@ -2104,11 +2104,11 @@ namespace Verifire_Simulator
 						//copying all the trouble zones into a temp array
 						objlist.CopyTo(forCopyTo);
 
-						if(objlist.Count > 5)
+						if(objlist.Count > Constants.SHOWONLYFIVEDEVICES)
 						{
 							for (int oPDevicesIndex = 0; oPDevicesIndex < forCopyTo.Length; oPDevicesIndex++)
 							{
-								if(oPDevicesIndex < 5)
+								if(oPDevicesIndex < Constants.SHOWONLYFIVEDEVICES)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forCopyTo[oPDevicesIndex].TZLabel);
 									objTreeNodeFroTroubleZone.ToolTipText=forCopyTo[oPDevicesIndex].TroubleEquation+"\n"+forCopyTo[oPDevicesIndex].TroubleEqComment;
@@ -2118,7 +2118,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 										objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 										objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2128,7 +2128,7 @@ namespace Verifire_Simulator
 									if(forCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 									{
 										System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
-										objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+										objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 										objTreeNodeFroTroubleZone2.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
 										objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
 										objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
@@ -2144,7 +2144,7 @@ namespace Verifire_Simulator
 							{
 								objnode.Nodes.Add((System.Windows.Forms.TreeNode)objNewData[index]);
 							}
-							if(forCopyTo.Length > 5)
+							if(forCopyTo.Length > Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroMaxNode = new System.Windows.Forms.TreeNode(".. .. .. ..");
 								objTreeNodeFroMaxNode.SelectedImageIndex = (int)Images.Forward;
@@ -2166,7 +2166,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2176,7 +2176,7 @@ namespace Verifire_Simulator
 								if(forCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
-									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroTroubleZone2.Tag=forCopyTo[oPDevicesIndex].TroubleZonesList;
 									objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
@@ -2415,7 +2415,7 @@ namespace Verifire_Simulator
 						// Items are picked by their multiple value, not by their position in the
 						// array. Reordering the list does not change which items land on a page,
 						// but gaps in multiple do.
-						if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
+						if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+Constants.SHOWONLYFIVEDEVICES)
 						{
 							if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 							{	
@@ -2448,7 +2448,7 @@ namespace Verifire_Simulator
 							if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 							{
 								System.Windows.Forms.TreeNode objLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-								objLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+								objLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 								objLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 								objLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 								objLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -2459,7 +2459,7 @@ namespace Verifire_Simulator
 							if(forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 							{
 								System.Windows.Forms.TreeNode objTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
-								objTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+								objTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 								objTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
 								objTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
 								objTroubleZone.ImageIndex=(int)Images.TroubleZone;
@@ -2480,7 +2480,7 @@ namespace Verifire_Simulator
 						else
 						{
 							//Add the node at the end
-							if(Start+5 < forOPDevicesCopyTo.Length)
+							if(Start+Constants.SHOWONLYFIVEDEVICES < forOPDevicesCopyTo.Length)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 								objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
@@ -2511,9 +2511,9 @@ namespace Verifire_Simulator
 					// last multiple of 5 below the current page. For example, if the first shown
 					// is 6, then 6 % 5 = 1 and Start = 5, so items with multiple 1..5 are shown.
 					// If the first shown is 10, Temp is 5 and Start is still 5.
-					Temp = IModulo = IModulo % 5;
+					Temp = IModulo = IModulo % Constants.SHOWONLYFIVEDEVICES;
 					if(Temp == 0)
-						Temp = 5;
+						Temp = Constants.SHOWONLYFIVEDEVICES;
 					Start = Start - Temp;
 					System.Collections.ArrayList objList = (System.Collections.ArrayList)objSelectedNode.Tag;
 					Globals.OPDevice[] forOPDevicesCopyTo = new OPDevice[objList.Count];
@@ -2528,7 +2528,7 @@ namespace Verifire_Simulator
 						{
 							// A back marker goes on top only when an earlier page exists. Start >
 							// 5 means at least items 1..5 lie before this page.
-							if(Start > 5)
+							if(Start > Constants.SHOWONLYFIVEDEVICES)
 							{
 								TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 								objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
@@ -2538,7 +2538,7 @@ namespace Verifire_Simulator
 						}
 						// The backward page holds items with multiple in (Start-5, Start]. With
 						// Start = 5 this is 1..5.
-						if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-5)
+						if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-Constants.SHOWONLYFIVEDEVICES)
 						{
 							if (forOPDevicesCopyTo[oPDevicesIndex].ExtLabel == "")
 							{	
@@ -2571,7 +2571,7 @@ namespace Verifire_Simulator
 							if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 							{
 								System.Windows.Forms.TreeNode objLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-								objLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+								objLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 								objLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 								objLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 								objLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -2582,7 +2582,7 @@ namespace Verifire_Simulator
 							if(forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 							{
 								System.Windows.Forms.TreeNode objTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
-								objTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+								objTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 								objTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
 								objTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
 								objTroubleZone.ImageIndex=(int)Images.TroubleZone;
@@ -2650,7 +2650,7 @@ namespace Verifire_Simulator
 							}
 							// The forward page is the releasing zones with multiple in (Start,
 							// Start+5].
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].RZLabel);
 								objTreeNodeFroRelZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -2660,7 +2660,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2681,7 +2681,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 < forOPDevicesCopyTo.Length)
+								if(Start+Constants.SHOWONLYFIVEDEVICES < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
@@ -2709,9 +2709,9 @@ namespace Verifire_Simulator
 						// becomes 5, and Start is 5, so zones 1..5 are shown.
 						int IModulo = Start;
 						int Temp;
-						Temp = IModulo = IModulo % 5;
+						Temp = IModulo = IModulo % Constants.SHOWONLYFIVEDEVICES;
 						if(Temp == 0)
-							Temp = 5;
+							Temp = Constants.SHOWONLYFIVEDEVICES;
 						Start = Start - Temp;
 						System.Collections.ArrayList objList = (System.Collections.ArrayList)objSelectedNode.Tag;
 						Globals.LOReleasingZones[] forOPDevicesCopyTo = new LOReleasingZones[objList.Count];
@@ -2723,7 +2723,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 5)
+								if(Start > Constants.SHOWONLYFIVEDEVICES)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
@@ -2733,7 +2733,7 @@ namespace Verifire_Simulator
 							}
 
 							// The backward page is the zones with multiple in (Start-5, Start].
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroRelZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].RZLabel);
 								objTreeNodeFroRelZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -2743,7 +2743,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2809,7 +2809,7 @@ namespace Verifire_Simulator
 							}
 							// The forward page holds general zones with multiple in (Start,
 							// Start+5]. Each gets its sub-headers only for non-empty lists.
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+Constants.SHOWONLYFIVEDEVICES)
 							{
 								strTemp=forOPDevicesCopyTo[oPDevicesIndex].CustLabel;
 								if(strTemp=="")
@@ -2827,7 +2827,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2838,7 +2838,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -2849,7 +2849,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
-									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
 									objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
@@ -2869,7 +2869,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 < forOPDevicesCopyTo.Length)
+								if(Start+Constants.SHOWONLYFIVEDEVICES < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
@@ -2897,9 +2897,9 @@ namespace Verifire_Simulator
 						// and Start = 5, so zones 1..5 are shown.
 						int IModulo = Start;
 						int Temp;
-						Temp = IModulo = IModulo % 5;
+						Temp = IModulo = IModulo % Constants.SHOWONLYFIVEDEVICES;
 						if(Temp == 0)
-							Temp = 5;
+							Temp = Constants.SHOWONLYFIVEDEVICES;
 						Start = Start - Temp;
 						System.Collections.ArrayList objList = (System.Collections.ArrayList)objSelectedNode.Tag;
 						Globals.LOGeneralZones[] forOPDevicesCopyTo = new LOGeneralZones[objList.Count];
@@ -2911,7 +2911,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 5)
+								if(Start > Constants.SHOWONLYFIVEDEVICES)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
@@ -2919,7 +2919,7 @@ namespace Verifire_Simulator
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-Constants.SHOWONLYFIVEDEVICES)
 							{
 								strTemp=forOPDevicesCopyTo[oPDevicesIndex].CustLabel;
 								if(strTemp=="")
@@ -2935,7 +2935,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -2946,7 +2946,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -2957,7 +2957,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode("Trouble Zones");
-									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroTroubleZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
 									objTreeNodeFroTroubleZone.SelectedImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone.ImageIndex=(int)Images.TroubleZone;
@@ -3019,7 +3019,7 @@ namespace Verifire_Simulator
 								objTreeNodeFr.ImageIndex = (int)Images.Rewind;
 								objSelectedNode.Nodes.Add(objTreeNodeFr);
 							}
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroSplFunZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].SPLFZLabel);
 								objTreeNodeFroSplFunZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -3029,7 +3029,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -3040,7 +3040,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -3060,7 +3060,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 < forOPDevicesCopyTo.Length)
+								if(Start+Constants.SHOWONLYFIVEDEVICES < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
@@ -3089,9 +3089,9 @@ namespace Verifire_Simulator
 						// 6..10 are shown.
 						int IModulo = Start;
 						int Temp;
-						Temp = IModulo = IModulo % 5;
+						Temp = IModulo = IModulo % Constants.SHOWONLYFIVEDEVICES;
 						if(Temp == 0)
-							Temp = 5;
+							Temp = Constants.SHOWONLYFIVEDEVICES;
 						Start = Start - Temp;
 						System.Collections.ArrayList objList = (System.Collections.ArrayList)objSelectedNode.Tag;
 						Globals.LOSPLFunctionZones[] forOPDevicesCopyTo = new LOSPLFunctionZones[objList.Count];
@@ -3103,7 +3103,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 5)
+								if(Start > Constants.SHOWONLYFIVEDEVICES)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
@@ -3111,7 +3111,7 @@ namespace Verifire_Simulator
 									objSelectedNode.Nodes.Add(objTreeNodeFr);
 								}
 							}
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroSplFunZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].SPLFZLabel);
 								objTreeNodeFroSplFunZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -3121,7 +3121,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -3132,7 +3132,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone.ImageIndex=(int)Images.LogicEqnBld;
@@ -3195,7 +3195,7 @@ namespace Verifire_Simulator
 							}
 							// The forward page holds logic zones with multiple in (Start,
 							// Start+5].
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].LZLabel);
 								objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -3206,7 +3206,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -3216,7 +3216,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
@@ -3236,7 +3236,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 < forOPDevicesCopyTo.Length)
+								if(Start+Constants.SHOWONLYFIVEDEVICES < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
@@ -3262,9 +3262,9 @@ namespace Verifire_Simulator
 						}
 						int IModulo = Start;
 						int Temp;
-						Temp = IModulo = IModulo % 5;
+						Temp = IModulo = IModulo % Constants.SHOWONLYFIVEDEVICES;
 						if(Temp == 0)
-							Temp = 5;
+							Temp = Constants.SHOWONLYFIVEDEVICES;
 						Start = Start - Temp;
 						System.Collections.ArrayList objList = (System.Collections.ArrayList)objSelectedNode.Tag;
 						Globals.LOLogicZone[] forOPDevicesCopyTo = new LOLogicZone[objList.Count];
@@ -3278,7 +3278,7 @@ namespace Verifire_Simulator
 							{
 								// A back marker goes on top when Start > 5, meaning items 1..5 lie
 								// before this page.
-								if(Start > 5)
+								if(Start > Constants.SHOWONLYFIVEDEVICES)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
@@ -3289,7 +3289,7 @@ namespace Verifire_Simulator
 
 							// The backward page holds logic zones with multiple in (Start-5,
 							// Start].
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroLogZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].LZLabel);
 								objTreeNodeFroLogZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -3300,7 +3300,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -3310,7 +3310,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroLogZone2 = new System.Windows.Forms.TreeNode("Logic Zones");
-									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroLogZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroLogZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].LogicZonesList;
 									objTreeNodeFroLogZone2.SelectedImageIndex=(int)Images.LogicEqnBld;
 									objTreeNodeFroLogZone2.ImageIndex=(int)Images.LogicEqnBld;
@@ -3373,7 +3373,7 @@ namespace Verifire_Simulator
 							}
 							// The forward page holds trouble zones with multiple in (Start,
 							// Start+5].
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple > Start && forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start+Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].TZLabel);
 								objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -3383,7 +3383,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -3393,7 +3393,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
-									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroTroubleZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
 									objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
@@ -3413,7 +3413,7 @@ namespace Verifire_Simulator
 							else
 							{
 								//Add the node at the end
-								if(Start+5 < forOPDevicesCopyTo.Length)
+								if(Start+Constants.SHOWONLYFIVEDEVICES < forOPDevicesCopyTo.Length)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Forward;
@@ -3441,9 +3441,9 @@ namespace Verifire_Simulator
 						// items 6..10 are shown.
 						int IModulo = Start;
 						int Temp;
-						Temp = IModulo = IModulo % 5;
+						Temp = IModulo = IModulo % Constants.SHOWONLYFIVEDEVICES;
 						if(Temp == 0)
-							Temp = 5;
+							Temp = Constants.SHOWONLYFIVEDEVICES;
 						Start = Start - Temp;
 						System.Collections.ArrayList objList = (System.Collections.ArrayList)objSelectedNode.Tag;
 						Globals.LOTroubleZone[] forOPDevicesCopyTo = new LOTroubleZone[objList.Count];
@@ -3455,7 +3455,7 @@ namespace Verifire_Simulator
 						{
 							if(oPDevicesIndex == 0)
 							{
-								if(Start > 5)
+								if(Start > Constants.SHOWONLYFIVEDEVICES)
 								{
 									TreeNode objTreeNodeFr = new System.Windows.Forms.TreeNode(".. .. .. ..");
 									objTreeNodeFr.SelectedImageIndex = (int)Images.Rewind;
@@ -3465,7 +3465,7 @@ namespace Verifire_Simulator
 							}
 							// The backward page holds trouble zones with multiple in (Start-5,
 							// Start].
-							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-5)
+							if(forOPDevicesCopyTo[oPDevicesIndex].multiple <= Start && forOPDevicesCopyTo[oPDevicesIndex].multiple > Start-Constants.SHOWONLYFIVEDEVICES)
 							{
 								System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone = new System.Windows.Forms.TreeNode(forOPDevicesCopyTo[oPDevicesIndex].TZLabel);
 								objTreeNodeFroTroubleZone.Tag=forOPDevicesCopyTo[oPDevicesIndex];
@@ -3475,7 +3475,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroOPDevices = new System.Windows.Forms.TreeNode("Output Devices");
-									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroOPDevices.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroOPDevices.Tag=forOPDevicesCopyTo[oPDevicesIndex].OPDevicesList;
 									objTreeNodeFroOPDevices.SelectedImageIndex=(int)Images.GenOutputMod;
 									objTreeNodeFroOPDevices.ImageIndex=(int)Images.GenOutputMod;
@@ -3485,7 +3485,7 @@ namespace Verifire_Simulator
 								if(forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList.Count != 0)
 								{
 									System.Windows.Forms.TreeNode objTreeNodeFroTroubleZone2 = new System.Windows.Forms.TreeNode("Trouble Zones");
-									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Convert.ToSingle(10), FontStyle.Bold);
+									objTreeNodeFroTroubleZone2.NodeFont = new Font(new FontFamily(GenericFontFamilies.Monospace), Constants.GenNode_Font, FontStyle.Bold);
 									objTreeNodeFroTroubleZone2.Tag=forOPDevicesCopyTo[oPDevicesIndex].TroubleZonesList;
 									objTreeNodeFroTroubleZone2.SelectedImageIndex=(int)Images.TroubleZone;
 									objTreeNodeFroTroubleZone2.ImageIndex=(int)Images.TroubleZone;
@@ -3531,7 +3531,7 @@ namespace Verifire_Simulator
 				{
 					// Only a right-click on the root assigns the expand/collapse strip. Clicks
 					// elsewhere do not assign it.
-					if (clickedNode.Level == 0)
+					if (clickedNode.Level == Constants.RootNode_Level)
 					{
 						// If node is the root node, select the node
 						// and display the context menu strip for root node.
