@@ -37,14 +37,14 @@ namespace Verifire_Simulator
         private System.Windows.Forms.ToolStrip tsRightHeader;
         private System.Windows.Forms.Button btnGO;
         private System.Windows.Forms.TextBox txtBxSearch;
-        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label lblGoTo;
         private System.Windows.Forms.ImageList img_treeview;
         private ContextMenuStrip ExpAndCollContextMenu;
         private ToolStripMenuItem expandAllToolStripMenuItem;
         private ToolStripMenuItem collapseAllToolStripMenuItem;
         private ContextMenuStrip ExpAndCollapseContextMenuForIPDevices;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem expandAllForIPDevicesToolStripMenuItem;
+        private ToolStripMenuItem collapseAllForIPDevicesToolStripMenuItem;
         private ComboBox cmbSearchSelection;
         private ToolTip searchToolTip;
         /// <summary> 
@@ -4001,14 +4001,14 @@ namespace Verifire_Simulator
             }
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void expandAllForIPDevicesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Expanding a node raises BeforeExpand, so with IsShowAll false each category opens at
             // its first page and each placeholder is filled as it opens.
             IOTreeView.ExpandAll();
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void collapseAllForIPDevicesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Collapsing keeps the current children. The next expansion still rebuilds each
             // category from its first page.
@@ -4067,14 +4067,14 @@ namespace Verifire_Simulator
             this.tsRightHeader = new System.Windows.Forms.ToolStrip();
             this.btnGO = new System.Windows.Forms.Button();
             this.txtBxSearch = new System.Windows.Forms.TextBox();
-            this.label26 = new System.Windows.Forms.Label();
+            this.lblGoTo = new System.Windows.Forms.Label();
             this.img_treeview = new System.Windows.Forms.ImageList(this.components);
             this.ExpAndCollContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.expandAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.collapseAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ExpAndCollapseContextMenuForIPDevices = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.expandAllForIPDevicesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.collapseAllForIPDevicesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cmbSearchSelection = new System.Windows.Forms.ComboBox();
             this.searchToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.ExpAndCollContextMenu.SuspendLayout();
@@ -4132,16 +4132,16 @@ namespace Verifire_Simulator
         "\r\nHere xx is the node number, yy is the loop number and zz is the device number.");
             this.txtBxSearch.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBxSearch_KeyPress);
             // 
-            // label26
+            // lblGoTo
             // 
-            this.label26.AutoSize = true;
-            this.label26.BackColor = System.Drawing.SystemColors.InactiveCaption;
-            this.label26.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label26.Location = new System.Drawing.Point(137, 5);
-            this.label26.Name = "label26";
-            this.label26.Size = new System.Drawing.Size(47, 13);
-            this.label26.TabIndex = 139;
-            this.label26.Text = "Go to :";
+            this.lblGoTo.AutoSize = true;
+            this.lblGoTo.BackColor = System.Drawing.SystemColors.InactiveCaption;
+            this.lblGoTo.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblGoTo.Location = new System.Drawing.Point(137, 5);
+            this.lblGoTo.Name = "lblGoTo";
+            this.lblGoTo.Size = new System.Drawing.Size(47, 13);
+            this.lblGoTo.TabIndex = 139;
+            this.lblGoTo.Text = "Go to :";
             // 
             // img_treeview
             // 
@@ -4242,24 +4242,24 @@ namespace Verifire_Simulator
             // ExpAndCollapseContextMenuForIPDevices
             // 
             this.ExpAndCollapseContextMenuForIPDevices.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2});
+            this.expandAllForIPDevicesToolStripMenuItem,
+            this.collapseAllForIPDevicesToolStripMenuItem});
             this.ExpAndCollapseContextMenuForIPDevices.Name = "ExpAndCollContextMenu";
             this.ExpAndCollapseContextMenuForIPDevices.Size = new System.Drawing.Size(140, 48);
             // 
-            // toolStripMenuItem1
+            // expandAllForIPDevicesToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(139, 22);
-            this.toolStripMenuItem1.Text = "Expand All";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.expandAllForIPDevicesToolStripMenuItem.Name = "expandAllForIPDevicesToolStripMenuItem";
+            this.expandAllForIPDevicesToolStripMenuItem.Size = new System.Drawing.Size(139, 22);
+            this.expandAllForIPDevicesToolStripMenuItem.Text = "Expand All";
+            this.expandAllForIPDevicesToolStripMenuItem.Click += new System.EventHandler(this.expandAllForIPDevicesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // collapseAllForIPDevicesToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(139, 22);
-            this.toolStripMenuItem2.Text = "Collapse All";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.collapseAllForIPDevicesToolStripMenuItem.Name = "collapseAllForIPDevicesToolStripMenuItem";
+            this.collapseAllForIPDevicesToolStripMenuItem.Size = new System.Drawing.Size(139, 22);
+            this.collapseAllForIPDevicesToolStripMenuItem.Text = "Collapse All";
+            this.collapseAllForIPDevicesToolStripMenuItem.Click += new System.EventHandler(this.collapseAllForIPDevicesToolStripMenuItem_Click);
             // 
             // cmbSearchSelection
             // 
@@ -4293,7 +4293,7 @@ namespace Verifire_Simulator
             this.Controls.Add(this.IOTreeView);
             this.Controls.Add(this.btnGO);
             this.Controls.Add(this.txtBxSearch);
-            this.Controls.Add(this.label26);
+            this.Controls.Add(this.lblGoTo);
             this.Controls.Add(this.tsRightHeader);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "LinkedIPDevices_UserCtrl";

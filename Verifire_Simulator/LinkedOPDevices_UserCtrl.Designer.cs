@@ -40,7 +40,7 @@ namespace Verifire_Simulator
             this.cmbSearchSelection = new System.Windows.Forms.ComboBox();
             this.btnGO = new System.Windows.Forms.Button();
             this.txtBxSearch = new System.Windows.Forms.TextBox();
-            this.label26 = new System.Windows.Forms.Label();
+            this.lblGoTo = new System.Windows.Forms.Label();
             this.tsRightHeader = new System.Windows.Forms.ToolStrip();
             this.img_treeview = new System.Windows.Forms.ImageList(this.components);
             this.searchToolTip = new System.Windows.Forms.ToolTip(this.components);
@@ -115,7 +115,7 @@ namespace Verifire_Simulator
             this.panel2.Controls.Add(this.cmbSearchSelection);
             this.panel2.Controls.Add(this.btnGO);
             this.panel2.Controls.Add(this.txtBxSearch);
-            this.panel2.Controls.Add(this.label26);
+            this.panel2.Controls.Add(this.lblGoTo);
             this.panel2.Controls.Add(this.tsRightHeader);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel2.Location = new System.Drawing.Point(0, 0);
@@ -161,16 +161,16 @@ namespace Verifire_Simulator
             this.txtBxSearch.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBxSearch_KeyPress);
             this.txtBxSearch.MouseHover += new System.EventHandler(this.txtBxSearch_MouseHover);
             // 
-            // label26
+            // lblGoTo
             // 
-            this.label26.AutoSize = true;
-            this.label26.BackColor = System.Drawing.SystemColors.InactiveCaption;
-            this.label26.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label26.Location = new System.Drawing.Point(130, 5);
-            this.label26.Name = "label26";
-            this.label26.Size = new System.Drawing.Size(47, 13);
-            this.label26.TabIndex = 132;
-            this.label26.Text = "Go to :";
+            this.lblGoTo.AutoSize = true;
+            this.lblGoTo.BackColor = System.Drawing.SystemColors.InactiveCaption;
+            this.lblGoTo.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblGoTo.Location = new System.Drawing.Point(130, 5);
+            this.lblGoTo.Name = "lblGoTo";
+            this.lblGoTo.Size = new System.Drawing.Size(47, 13);
+            this.lblGoTo.TabIndex = 132;
+            this.lblGoTo.Text = "Go to :";
             // 
             // tsRightHeader
             // 

@@ -37,7 +37,7 @@ namespace Verifire_Simulator
 		private System.Windows.Forms.ToolStripMenuItem expandAllToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem collapseAllToolStripMenuItem;
 		private System.Windows.Forms.ComboBox cmbSearchSelection;
-		private System.Windows.Forms.Label label26;
+		private System.Windows.Forms.Label lblGoTo;
 		private ToolTip searchToolTip;
 		private IContainer components = null;
 
