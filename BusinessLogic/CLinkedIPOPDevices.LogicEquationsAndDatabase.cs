@@ -272,7 +272,7 @@ namespace BusinessLogic
                     tmpString = tmpString.Remove(intParanthesesOpen, intParanthesesClose - intParanthesesOpen + 1);
                     intParanthesesOpen = 0; intParanthesesClose = 0;
                 }
-                return GetInputDevices(result, true, strLZEquation);
+                return GetGenZones(result, true, strLZEquation);
             }
             catch (Exception ex)
             {
@@ -287,7 +287,7 @@ namespace BusinessLogic
         /// <param name="ForGenZones"> Type Boolean, True if GZ Values are to be found in Logic Equation.</param>
         /// <returns> Type LIGeneralZones [],returns an Array containing Unique GZ Values in the Logic Zone Equation.</returns>
         /// <remarks>First arrives at those GZ which are in the innermost brackets</remarks>
-        LIGeneralZones[] GetInputDevices(string strTmpExprn, bool ForGenZones, string strLogicEquation)
+        LIGeneralZones[] GetGenZones(string strTmpExprn, bool ForGenZones, string strLogicEquation)
         {
             Hashtable htblIPLogicEquation = new Hashtable();
             Regex r = new Regex(@"[zZ][0-9]+"); // valid labels Z1, N2Z1, z23, z26 etc
@@ -393,7 +393,7 @@ namespace BusinessLogic
                     tmpString = tmpString.Remove(intParanthesesOpen, intParanthesesClose - intParanthesesOpen + 1);
                     intParanthesesOpen = 0; intParanthesesClose = 0;
                 }
-                return GetInputDevices(result, true, true, strLZEquation);
+                return GetSplFuncZones(result, true, true, strLZEquation);
             }
             catch (Exception ex)
             {
@@ -409,7 +409,7 @@ namespace BusinessLogic
         /// <param name="ForSplFunc"> Type Boolean, True if SplFunc4 Zones are to be found in Logic Equation.</param>
         /// <returns> Type LISplFunctionZones [],returns an Array containing Unique SPLFZ Values in the Logic Zone Equation.</returns>
         /// <remarks>First arrives at those SPLFZ which are in the innermost brackets</remarks>
-        LISplFunctionZones[] GetInputDevices(string strTmpExprn, bool ForGenZones, bool ForSplFunc, string strLogicEquation)
+        LISplFunctionZones[] GetSplFuncZones(string strTmpExprn, bool ForGenZones, bool ForSplFunc, string strLogicEquation)
         {
             Hashtable htblIPLogicEquation = new Hashtable();
             Regex r = new Regex(@"[zZ][fF][0-9]+"); // valid labels ZF1, zf15 etc
@@ -492,7 +492,7 @@ namespace BusinessLogic
                     tmpString = tmpString.Remove(intParanthesesOpen, intParanthesesClose - intParanthesesOpen + 1);
                     intParanthesesOpen = 0; intParanthesesClose = 0;
                 }
-                return GetInputDevices(result, true, true, true, strLZEquation);
+                return GetLZZones(result, true, true, true, strLZEquation);
             }
             catch (Exception ex)
             {
@@ -500,7 +500,7 @@ namespace BusinessLogic
             }
         }
 
-        LILogicZone[] GetInputDevices(string strTmpExprn, bool ForGenZones, bool ForSplFunc, bool ForLogicZones, string strLogicEquation)
+        LILogicZone[] GetLZZones(string strTmpExprn, bool ForGenZones, bool ForSplFunc, bool ForLogicZones, string strLogicEquation)
         {
 
             Hashtable htblIPLogicEquation = new Hashtable();

@@ -129,7 +129,7 @@ namespace BusinessLogic
                 }
 
                 // if the logic equation had no brackets treat the entire equation as a single set and return the TZ devices
-                return GetInputDevicesForTZ(strTZDevices, true, true, true, strTZEquation);
+                return GetTroubleZonesForTZ(strTZDevices, true, true, true, strTZEquation);
 
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace BusinessLogic
         /// label, then adds the members of ZT ranges from the full equation. The flag arguments are
         /// not read here. The array order is the hashtable's enumeration order.
         /// </summary>
-        private LITroubleZone[] GetInputDevicesForTZ(string strTmpTZExprn, bool ForGenZones, bool ForSplFunc, bool ForTroubleZones, string strTroubleEquation)
+        private LITroubleZone[] GetTroubleZonesForTZ(string strTmpTZExprn, bool ForGenZones, bool ForSplFunc, bool ForTroubleZones, string strTroubleEquation)
         {
             try
             {
@@ -253,7 +253,7 @@ namespace BusinessLogic
             }
         }
         /// <summary>
-        /// Same as GetInputDevicesForTZ, but it keeps system trouble labels ("T&lt;n&gt;" or
+        /// Same as GetTroubleZonesForTZ, but it keeps system trouble labels ("T&lt;n&gt;" or
         /// "N&lt;n&gt;T&lt;n&gt;") and expands only T ranges.
         /// </summary>
         private LISystemTrouble[] GetSystemTroublesForTZ(string strTmpTZExprn, bool ForGenZones, bool ForSplFunc, bool ForTroubleZones, string strTroubleEquation)
